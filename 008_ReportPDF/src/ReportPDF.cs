@@ -9,6 +9,8 @@ using PdfSharp;
 using PdfSharp.Drawing;
 using PdfSharp.Drawing.Layout;
 using PdfSharp.Pdf;
+using PdfSharp.Fonts;
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 using System.IO;
 
 namespace ReportPDF
@@ -172,6 +174,7 @@ namespace ReportPDF
             // rewritten on the next construction.
             FileVersionInfo fi = FileVersionInfo.GetVersionInfo(assembly.Location);
             AssemblyVersion = fi.ProductVersion;
+            GlobalFontSettings.UseWindowsFontsUnderWindows = true;
 
 
             // These calls run after the paths and AssemblyVersion are set because they depend on
@@ -190,6 +193,14 @@ namespace ReportPDF
         /// <param name="ImagePathProduct">Caminho para a imagem do Produto</param>
         /// <param name="ImagePathConnections">Caminho para a imagem dos pinos do Produto</param>
         /// <param name="Language">A linguaguem a utilizar</param>
+
+        private static XImage ToXImage(System.Drawing.Image image)
+        {
+            MemoryStream stream = new MemoryStream();
+            image.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+            stream.Position = 0;
+            return XImage.FromStream(stream);
+        }
 
         public string TransmitterHeadReport(Transmitter_Report_Struct Transmitter,
                                                System.Drawing.Image ImagePathLayout,
@@ -231,7 +242,7 @@ namespace ReportPDF
                     XSolidBrush textcolor1 = new XSolidBrush(XBrushes.Black);
 
                     //Desenha o Layout de fundo
-                    XImage xLayout = XImage.FromGdiPlusImage(ImagePathLayout);
+                    XImage xLayout = ToXImage(ImagePathLayout);
                     // Drawn first so that everything after it paints on top of the background.
                     gfx.DrawImage(xLayout, 0, 0);
 
@@ -245,9 +256,9 @@ namespace ReportPDF
                     // Draw the images
                     XRect imageBox1 = new XRect(IMAGEPRODUCT_X, IMAGEPRODUCT_Y, IMAGEPRODUCT_WIDTH, IMAGEPRODUCT_HEIGHT);
                     XRect imageBox2 = new XRect(IMAGEPRODUCT_X, IMAGECONNECTIONS_Y, IMAGEPRODUCT_WIDTH, IMAGEPRODUCT_HEIGHT);
-                    XImage imageProduct = XImage.FromGdiPlusImage(ImagePathProduct);
+                    XImage imageProduct = ToXImage(ImagePathProduct);
                     gfx.DrawImage(imageProduct, imageBox1);
-                    XImage imageConnections = XImage.FromGdiPlusImage(ImagePathConnections);
+                    XImage imageConnections = ToXImage(ImagePathConnections);
                     gfx.DrawImage(imageConnections, imageBox2);
 
                     //Cria retangulo de cabeçalho e desenha o cabecalho Input no retangulo de fundo azul
@@ -500,7 +511,7 @@ namespace ReportPDF
                     XSolidBrush textcolor1 = new XSolidBrush(XBrushes.Black);
 
                     //Desenha o Layout de fundo
-                    XImage xLayout = XImage.FromGdiPlusImage(ImagePathLayout);
+                    XImage xLayout = ToXImage(ImagePathLayout);
                     gfx.DrawImage(xLayout, 0, 0);
 
                     if (Transmitter.Transmitter_Model != null)
@@ -511,9 +522,9 @@ namespace ReportPDF
                     // Draw the images
                     XRect imageBox1 = new XRect(IMAGEPRODUCT_X, IMAGEPRODUCT_Y, IMAGEPRODUCT_WIDTH, IMAGEPRODUCT_HEIGHT);
                     XRect imageBox2 = new XRect(IMAGEPRODUCT_X, IMAGECONNECTIONS_Y, IMAGEPRODUCT_WIDTH, IMAGEPRODUCT_HEIGHT);
-                    XImage imageProduct = XImage.FromGdiPlusImage(ImagePathProduct);
+                    XImage imageProduct = ToXImage(ImagePathProduct);
                     gfx.DrawImage(imageProduct, imageBox1);
-                    XImage imageConnections = XImage.FromGdiPlusImage(ImagePathConnections);
+                    XImage imageConnections = ToXImage(ImagePathConnections);
                     gfx.DrawImage(imageConnections, imageBox2);
 
                     //Cria retangulo de cabeçalho e desenha o cabecalho Device no retangulo de fundo azul
