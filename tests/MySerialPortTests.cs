@@ -4,7 +4,6 @@ using Xunit;
 
 namespace Configurator.Tests
 {
-    [Collection("SerialSettings")]
     public class MySerialPortTests
     {
         [Fact]
