@@ -9,4 +9,10 @@ dotnet build DalneLor.sln
 # which under Mono is the runtime itself: a private copy of it keeps those files in .testhost/.
 mkdir -p .testhost
 cp -f "$(command -v mono)" .testhost/mono
-PATH="$PWD/.testhost:$PATH" MONO_IOMAP=all xvfb-run -a dotnet test tests/Tests.csproj --no-build
+
+# Mono cannot open a pty as a serial port (no modem lines): the device stand-ins' ptys need
+# the shim in stubs/ptyserial.c preloaded.
+gcc -shared -fPIC -O2 -o .testhost/libptyserial.so stubs/ptyserial.c -ldl
+
+PATH="$PWD/.testhost:$PATH" MONO_IOMAP=all LD_PRELOAD="$PWD/.testhost/libptyserial.so" \
+    xvfb-run -a dotnet test tests/Tests.csproj --no-build
