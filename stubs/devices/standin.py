@@ -42,8 +42,9 @@ def from_text(text, like):
     return text
 
 
-def parse_args(argv, defaults):
-    """Returns (state, state_file): the defaults with the --key=value arguments applied."""
+def parse_args(argv, defaults, extra=None):
+    """Returns (state, state_file): the defaults with the --key=value arguments applied.
+    extra(state, key, value), when given, may take keys of its own (returns True if so)."""
     state = dict(defaults)
     state_file = None
     i = 0
@@ -64,7 +65,7 @@ def parse_args(argv, defaults):
             state_file = value
         elif key in state:
             state[key] = from_text(value, state[key])
-        else:
+        elif not (extra and extra(state, key, value)):
             sys.exit("unknown state key: " + key)
     return state, state_file
 
@@ -75,10 +76,14 @@ class Device:
     DEFAULTS = {}
 
     def __init__(self, argv):
-        self.state, self.state_file = parse_args(argv, self.DEFAULTS)
+        self.state, self.state_file = parse_args(argv, self.DEFAULTS, self.extra_arg)
         self.written = None
 
     # --- to be provided by each protocol -------------------------------------------------
+    def extra_arg(self, state, key, value):
+        """Takes an argument that is not a state key (returns True if it did)."""
+        return False
+
     def take_frame(self, buf, idle):
         """Returns (frame, rest) when buf starts with a whole frame, (None, rest) to drop bytes
         that cannot start one, or None while more bytes are needed. idle: the line has been
