@@ -11,9 +11,9 @@
  * Mono's SerialPort.ReadExisting() on an empty port (My_Serial_Port_conf.ClearInBuffer before
  * each command) reads 0 bytes after poll()ing for them, so it waits ReadTimeout and throws
  * TimeoutException where .NET returns "". So when a thread finds no bytes waiting (FIONREAD 0)
- * and at once polls that descriptor, the poll reports it readable and the read that follows
- * gets its 0 bytes; a read of more bytes then waits for them as the poll would have (if none
- * come, Mono throws IOException there instead of TimeoutException).
+ * on a terminal and at once polls that descriptor, the poll reports it readable and the read
+ * that follows gets its 0 bytes; a read of more bytes then waits for them as the poll would
+ * have (if none come, Mono throws IOException there instead of TimeoutException).
  */
 #define _GNU_SOURCE
 #include <dlfcn.h>
@@ -59,8 +59,11 @@ int ioctl(int fd, unsigned long request, ...)
         real_ioctl = (int (*)(int, unsigned long, void *))dlsym(RTLD_NEXT, "ioctl");
 
     ret = real_ioctl(fd, request, arg);
-    if (request == FIONREAD)
-        found_empty = (ret == 0 && *(int *)arg == 0) ? fd : -1;
+    if (request == FIONREAD) {
+        struct termios serial;
+        /* Only terminals (the pty), never sockets or pipes. */
+        found_empty = (ret == 0 && *(int *)arg == 0 && real_ioctl(fd, TCGETS, &serial) == 0) ? fd : -1;
+    }
     if (ret == 0 || !modem_request(request) || fd < 0 || fd >= MAX_FDS ||
         (errno != ENOTTY && errno != EINVAL && errno != EIO))
         return ret;
