@@ -7,7 +7,7 @@ namespace THM501
     /// <summary>
     /// NONE is first, so an unset Device_Models value reads as NONE.
     /// </summary>
-    public enum Device_Models { NONE, THM501 };
+    public enum Device_Models { NONE, THM501, THM601 };
 
     public enum Func_Return { COMM_ERROR, DEVICE_NOT_FOUND, NO_ERROR, EXCEPTION, DEVICE_FOUND, FILE_NOT_SAVED, FILE_SAVED, FILE_OPENED, FILE_NOT_OPEN, MODEL_NOT_SUPPORTED };
 

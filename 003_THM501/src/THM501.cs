@@ -229,7 +229,7 @@ namespace THM501
         private bool FileSaved = true;
         private string FileName = "";
         public bool AdvancedOptions;
-        private Device_Models WorkingModel = Device_Models.THM501;
+        protected Device_Models WorkingModel = Device_Models.THM501;
         private string txtTemp = "";
         #endregion
 
