@@ -35,6 +35,10 @@ namespace THT202
         THU301,
         THT202,
         THP102,
+        /// <summary>
+        /// No particular device: what Get_Device_Info gives when nothing answered.
+        /// </summary>
+        TEKTHT001_DEFAULT
     }
 
     /// <summary>
@@ -55,7 +59,8 @@ namespace THT202
         FILE_SAVED,
         FILE_OPENED,
         FILE_NOT_OPEN,
-        MODEL_NOT_SUPPORTED
+        MODEL_NOT_SUPPORTED,
+        DEVICE_FOUND_SET_ON_TEST_MODE
     }
 
 

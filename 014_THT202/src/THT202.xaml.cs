@@ -21,6 +21,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Media.Effects;
 using System.Globalization;
 using System.Windows.Ink;
+using static TELLARIX.ExtensionMethods;
 
 namespace THT202
 {
@@ -199,8 +200,8 @@ namespace THT202
                 // narrowed again by the ValueChanged handlers as soon as either value changes.
                 UpDown_Temp_Max.Minimum = UpDown_Temp_Min.Minimum = temp_limits.Minimum;
                 UpDown_Temp_Max.Maximum = UpDown_Temp_Min.Maximum = temp_limits.Maximum;
-                UpDown_CurrOffset.Maximum = Offset_Current_Limits.offset_max;
-                UpDown_CurrOffset.Minimum = Offset_Current_Limits.offset_min;
+                UpDown_CurrOffset.Maximum = (int)Offset_Current_Limits.offset_max;
+                UpDown_CurrOffset.Minimum = (int)Offset_Current_Limits.offset_min;
 
                 // The limits just loaded may be narrower than the previous sensor's, so an
                 // out-of-range value is pulled back to the new edge. For example, a minimum of
@@ -600,6 +601,7 @@ namespace THT202
         /// Checks if the device is a supported transmitter and reads the data
         /// </summary>
         /// <returns>
+        ///DEVICE_FOUND_SET_ON_TEST_MODE if transmitter found and its configuration read
         ///DEVICE_FOUND if transmitter found
         ///DEVICE_NOT_FOUND if no device found
         ///EXCEPTION if something went wrong (unknown)
@@ -607,8 +609,8 @@ namespace THT202
         public Func_Return Search_Connect()
         {
             // Any model other than the default counts as found, even if it differs from
-            // WorkingModel. Read_Configuration then validates it and shows its own message. Its
-            // result is ignored here.
+            // WorkingModel. Read_Configuration then validates it and shows its own message; only a
+            // configuration read without error (configuration mode entered) is reported as such.
             try
             {
                 THT202_Functions.Device_Info_struct Device_Info = new THT202_Functions.Device_Info_struct();
@@ -616,7 +618,8 @@ namespace THT202
 
                 if (Device_Info.Model != Device_Models.TEKTHT001_DEFAULT)
                 {
-                    Read_Configuration();
+                    if (Read_Configuration() == Func_Return.NO_ERROR)
+                        return Func_Return.DEVICE_FOUND_SET_ON_TEST_MODE;
                 }
                 else
                 {

@@ -7,6 +7,7 @@ using System.IO.Ports;
 using System.Text;
 using System.Windows.Threading;
 using System.Windows.Media;
+using static TELLARIX.ExtensionMethods;
 
 namespace THT202
 {
