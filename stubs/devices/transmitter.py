@@ -3,7 +3,8 @@
 configuration port, for tests only. Written from the code that talks to it:
 002_TELLARIX/src/TELLARIX_Functions.cs, 012_OBTEVAN/src/OBTEVAN_Functions.cs (same frames and
 the same configuration layout) and 010_TransmitterConfig/src/Xml_DataBase.cs (GET_DEVICE_INFO),
-with the calibration frames of 014_THT202/src/THT202_Calib.xaml.cs.
+with the calibration frames of 014_THT202/src/THT202_Calib.xaml.cs and the four GET_TEMP values
+of 014_THT202/src/THT202_Functions.cs.
 
 Frames both ways: 3A cmd len payload chk, chk = 8-bit sum of every byte before it. A frame with
 a bad checksum or an unknown command gets the refusal 3A FE 00 38.
@@ -118,6 +119,9 @@ class Transmitter(Device):
         sensor_block=b"\x01",               # b"\x01": the family's own default block
         model_code=1,
         temperature=25.0,                   # what the sensor reads, degrees C
+        internal_temperature=30.0,          # GET_TEMP's further values (THT202 reads them):
+        resistance=109.73,                  # the board's temperature, the input's ohm
+        millivolts=1.0,                     # and mV
         cable_resistance=1.5,               # what MEASURE_RES_CABLE finds, ohm
         measured_vref=2500,                 # the reference CALIB_VOLTAGE_REF measures, mV
         user_ids=b"",
@@ -207,7 +211,9 @@ class Transmitter(Device):
             s.update(self.defaults)
             return frame(cmd)
         if cmd in (GET_TEMP, GET_TEMP_CONT):
-            return frame(cmd, struct.pack(">i", round(s["temperature"] * 100)))
+            # Each in hundredths, big-endian; the other programs read the first value only.
+            return frame(cmd, struct.pack(">4i", *(round(s[k] * 100) for k in (
+                "temperature", "internal_temperature", "resistance", "millivolts"))))
         if cmd == STOP_TEMP:
             return frame(cmd)
         if cmd == MEASURE_RES_CABLE:

@@ -1,0 +1,132 @@
+using System.IO;
+using THT202;
+using Xunit;
+using Fn = THT202.THT202_Functions;
+
+namespace Configurator.Tests
+{
+    public class THT202Tests
+    {
+        // THT202's device code: its position in Device_Models.
+        private const string Model = "--model-code=9";
+
+        [Fact]
+        public void IdentifiesTheDevice_ReadsItsConfiguration_AndNoDeviceIsTheDefault()
+        {
+            Fn fn;
+            using (DeviceStandIn.Start("transmitter", Model, "--descriptor=Boiler 3", "--temp-max=400",
+                "--temp-min=-50", "--curr-out-lower-error=0", "--serial-number=70001", "--firmware=2.4.1"))
+            {
+                fn = new Fn();
+                using (SerialPump.Start(fn))
+                {
+                    Assert.Equal(Device_Models.THT202, fn.Get_Device_Info().Model_String);
+                    var t = fn.Get_Configurations_From_Device("THT202");
+                    Assert.NotEqual(Fn.Transmitter_Types.NOT_BRIVIREL, t.Transmitter_Type);
+                    // PT100 with three wires on the wire; only the upscale error current is set.
+                    Assert.Equal(("Boiler 3", Sensor_Family.RTD, Sensor_Types.PT100_3W, (short)400, (short)-50, (byte)1),
+                        (t.Descriptor, t.sensorFamily, t.sensorType, t.tempMax, t.tempMin, t.namurErroSignal));
+                    Assert.Equal((70001u, (byte)2, (byte)4, (byte)1),
+                        (t.serialNumber, t.firmwareVersion.Major, t.firmwareVersion.Minor, t.firmwareVersion.Revision));
+                }
+            }
+            Assert.Equal(Device_Models.TEKTHT001_DEFAULT, fn.Get_Device_Info().Model);
+        }
+
+        [Fact]
+        public void SendConfiguration_ChangesTheDevice_AndKeepsItsCalibration()
+        {
+            using (var device = DeviceStandIn.Start("transmitter", Model, "--pwm-4ma=812"))
+            {
+                var fn = new Fn();
+                using (SerialPump.Start(fn))
+                {
+                    var t = fn.Get_Configurations_From_Device("THT202");
+                    t.Descriptor = "Oven";
+                    t.sensorFamily = Sensor_Family.THERMOCOUPLE;
+                    t.sensorType = Sensor_Types.THERMOCOUPLE_K;
+                    t.tempMin = 0;
+                    t.tempMax = 1200;
+                    t.namurErroSignal = 1;
+                    Assert.True(fn.ValidateConfigurations(t));
+                    Assert.Equal(Func_Return.NO_ERROR, fn.Send_Configuration_to_Device(t));
+                }
+                var s = device.State();
+                Assert.Equal(("Oven", "2", "1", "1200", "0"),
+                    (s["descriptor"], s["sensor_family"], s["sensor_type"], s["temp_max"], s["temp_min"]));
+                Assert.Equal(("0", "210", "812"), (s["curr_out_lower_error"], s["curr_out_upper_error"], s["pwm_4ma"]));
+            }
+        }
+
+        [Theory]
+        [InlineData(Sensor_Types.THERMOCOUPLE_K, 0, 1400, 0, 0)]   // above the sensor's 1372
+        [InlineData(Sensor_Types.PT100_3W, -250, 100, 0, 0)]       // below the sensor's -200
+        [InlineData(Sensor_Types.PT100_3W, 100, 100, 0, 0)]        // empty range
+        [InlineData(Sensor_Types.PT100_3W, 0, 100, 5, 0)]          // offset beyond its limits
+        [InlineData(Sensor_Types.PT100_3W, 0, 100, 0, 2)]          // no such error signal
+        public void ValidateConfigurations_RefusesWhatIsOutOfLimits(Sensor_Types type, short min, short max, short offset, byte error)
+        {
+            var t = new Fn.Univ_Trans_001
+            {
+                sensorType = type,
+                sensorFamily = type == Sensor_Types.THERMOCOUPLE_K ? Sensor_Family.THERMOCOUPLE : Sensor_Family.RTD,
+                tempMin = min, tempMax = max, currentOffset = offset, namurErroSignal = error,
+            };
+            Assert.False(new Fn().ValidateConfigurations(t));
+        }
+
+        [Fact]
+        public void SavedConfiguration_OpensAgain_OnlyForItsModel()
+        {
+            var fn = new Fn();
+            string path = Path.GetTempFileName();
+            var saved = new Fn.Univ_Trans_001
+            {
+                Descriptor = "Line 7", sensorFamily = Sensor_Family.RTD, sensorType = Sensor_Types.PT1000_3W,
+                tempMin = -20, tempMax = 300, currentOffset = -1, namurErroSignal = 1,
+            };
+            try
+            {
+                Assert.Equal(Func_Return.FILE_SAVED, fn.Save_Configuration(saved, path, Device_Models.THT202));
+                var opened = new Fn.Univ_Trans_001();
+                Assert.Equal(Func_Return.FILE_OPENED, fn.Open_Configuration(ref opened, path, Device_Models.THT202));
+                Assert.Equal(saved, opened);
+                Assert.Equal(Func_Return.MODEL_NOT_SUPPORTED, fn.Open_Configuration(ref opened, path, Device_Models.THU1102));
+            }
+            finally { File.Delete(path); }
+        }
+
+        [Fact]
+        public void ReadTemperature_GivesTemperatureInternalTemperatureResistanceAndMillivolts()
+        {
+            using (DeviceStandIn.Start("transmitter", Model, "--temperature=21.5", "--internal-temperature=30.25",
+                "--resistance=108.4", "--millivolts=0.86"))
+            {
+                var fn = new Fn();
+                using (SerialPump.Start(fn))
+                    Assert.Equal(new[] { 21.5f, 30.25f, 108.4f, 0.86f }, fn.Read_Temperature());
+            }
+        }
+
+        [Fact]
+        public void CalibrationWindowSequence_StepsAndSavesThe4mAPoint()
+        {
+            using (var device = DeviceStandIn.Start("transmitter", Model, "--pwm-4ma=800"))
+            {
+                var fn = new Fn();
+                using (SerialPump.Start(fn))
+                {
+                    byte[] Send(Fn.Command_Names name) => fn.Send_Command_to_Device(fn.Get_Command_Info(name));
+                    Assert.NotEqual(0, Send(Fn.Command_Names.CALIB_ENTER)[0]);
+                    byte[] step = Send(Fn.Command_Names.INCREMENT_PWM4MA);
+                    // The window reads the PWM big-endian from bytes 3 and 4.
+                    Assert.Equal(801, step[3] << 8 | step[4]);
+                    Assert.NotEqual(0, Send(Fn.Command_Names.SAVE_CALIB_4MA)[0]);
+                    Assert.NotEqual(0, Send(Fn.Command_Names.CALIB_EXIT)[0]);
+                }
+                var s = device.State();
+                Assert.Equal(("801", "0"), (s["pwm_4ma"], s["calib_mode"]));
+            }
+        }
+    }
+}
