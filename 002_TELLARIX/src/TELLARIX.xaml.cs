@@ -8,12 +8,12 @@ using Microsoft.Win32;
 using System.Linq;
 using System.Windows.Resources;
 
-namespace THT1216
+namespace TELLARIX
 {
     /// <summary>
-    /// Interaction logic for tht1216.xaml
+    /// Interaction logic for TELLARIX.xaml
     /// </summary>
-    public partial class TransmitterConfigView : UserControl
+    public partial class TELLARIX : UserControl
     {
         delegate void ConfigChangedHandler();        
         public delegate void FileOpened_Handler(string FileName);
@@ -26,16 +26,16 @@ namespace THT1216
         event ConfigChangedHandler ConfigChanged;
         public event FileOpened_Handler FileNameChanged;
 
-        public THT1216_Functions Functions = new THT1216_Functions();
+        public TELLARIX_Functions Functions = new TELLARIX_Functions();
 
         //variaveis de comunicação com o dispositivo
-        private THT1216_Functions.Temperature_limits_struct temp_limits = new THT1216_Functions.Temperature_limits_struct();
-        private THT1216_Functions.NAMUR_Limits_struct Namur_limits = new THT1216_Functions.NAMUR_Limits_struct();
-        private THT1216_Functions.Error_Limits_struct Error_limits = new THT1216_Functions.Error_Limits_struct();
-        private THT1216_Functions.Current_Limits_struct Current_limits = new THT1216_Functions.Current_Limits_struct();
-        private THT1216_Functions.Refresh_Time_Struct Time_Refresh_limits = new THT1216_Functions.Refresh_Time_Struct();
-        private THT1216_Functions.Offset_Current_struct Offset_Current_Limits = new THT1216_Functions.Offset_Current_struct();
-        private THT1216_Functions.Univ_Trans_001 Universal_Transmitter = new THT1216_Functions.Univ_Trans_001();
+        private TELLARIX_Functions.Temperature_limits_struct temp_limits = new TELLARIX_Functions.Temperature_limits_struct();
+        private TELLARIX_Functions.NAMUR_Limits_struct Namur_limits = new TELLARIX_Functions.NAMUR_Limits_struct();
+        private TELLARIX_Functions.Error_Limits_struct Error_limits = new TELLARIX_Functions.Error_Limits_struct();
+        private TELLARIX_Functions.Current_Limits_struct Current_limits = new TELLARIX_Functions.Current_Limits_struct();
+        private TELLARIX_Functions.Refresh_Time_Struct Time_Refresh_limits = new TELLARIX_Functions.Refresh_Time_Struct();
+        private TELLARIX_Functions.Offset_Current_struct Offset_Current_Limits = new TELLARIX_Functions.Offset_Current_struct();
+        private TELLARIX_Functions.Univ_Trans_001 Universal_Transmitter = new TELLARIX_Functions.Univ_Trans_001();
 
         //Flag para saber se Save/SaveAs os dados foram guardados com sucesso ou não.
         bool FileSaved = true;
@@ -50,7 +50,7 @@ namespace THT1216
         String LayoutName = "Layout_THU_THP.jpg";
 
 
-        public TransmitterConfigView(Device_Models workingModel)
+        public TELLARIX(Device_Models workingModel)
         {
             this.WorkingModel = workingModel;
             // Image paths are resolved against the executable's folder, not the working directory.
@@ -62,8 +62,8 @@ namespace THT1216
             try
             {
 
-                // With an Undefined model no product picture is loaded.
-                if (WorkingModel != Device_Models.Undefined)
+                // With no model (NONE) no product picture is loaded.
+                if (WorkingModel != Device_Models.NONE)
                 {
                     // The picture is optional. A missing file leaves the image empty.
                     if (File.Exists(appPath + ProdutcsPath + this.WorkingModel + ".png"))
@@ -359,7 +359,7 @@ namespace THT1216
 
                 double T;
 
-                THT1216_Functions.Device_Info_struct Dispositivo = new THT1216_Functions.Device_Info_struct();
+                TELLARIX_Functions.Device_Info_struct Dispositivo = new TELLARIX_Functions.Device_Info_struct();
 
                 Dispositivo = Functions.Get_Device_Info();
 
@@ -443,7 +443,7 @@ namespace THT1216
 
                 double res;
 
-                THT1216_Functions.Device_Info_struct Dispositivo = new THT1216_Functions.Device_Info_struct();
+                TELLARIX_Functions.Device_Info_struct Dispositivo = new TELLARIX_Functions.Device_Info_struct();
 
                 Dispositivo = Functions.Get_Device_Info();
 
@@ -567,13 +567,15 @@ namespace THT1216
         {
             try
             {
-                THT1216_Functions.Device_Info_struct Info = new THT1216_Functions.Device_Info_struct();
+                TELLARIX_Functions.Device_Info_struct Info = new TELLARIX_Functions.Device_Info_struct();
 
                 Info = Functions.Get_Device_Info();
 
-                if (Info.Model != Device_Models.Undefined)
+                if (Info.Model_String != Device_Models.NONE)
                 {
-                    Read_Configuration();
+                    // Read_Configuration enters configuration mode and reads the device's configuration.
+                    if (Read_Configuration() == Func_Return.NO_ERROR)
+                        return Func_Return.DEVICE_FOUND_SET_ON_TEST_MODE;
                 }
                 else { return Func_Return.DEVICE_NOT_FOUND; }
 
@@ -592,7 +594,7 @@ namespace THT1216
 
             SetControlInactive();
 
-            THT1216_Functions.Device_Info_struct Dispositivo = new THT1216_Functions.Device_Info_struct();
+            TELLARIX_Functions.Device_Info_struct Dispositivo = new TELLARIX_Functions.Device_Info_struct();
             Dispositivo = Functions.Get_Device_Info();
 
             Func_Return Valid = Validate_Model(Dispositivo.Model_String);
@@ -722,7 +724,7 @@ namespace THT1216
             }
         }
         //Compila a informação dos grids nas variaveis
-        private void Compile_Trasmitter_Info(ref THT1216_Functions.Univ_Trans_001 Transmitter)
+        private void Compile_Trasmitter_Info(ref TELLARIX_Functions.Univ_Trans_001 Transmitter)
         {
             try
             {
@@ -731,7 +733,7 @@ namespace THT1216
                 Transmitter.Refresh_Time = (UInt16)UpDown_TimeRefresh_Univ.Value;
 
 
-                // Only thermocouple selections set the family and type here. For any other
+                // Each probe of the PROBES list sets its family and type here. For any other
                 // selection both fields keep the values already in Transmitter.
                 if (this.cmbBox_Sensor_Type_Univ.SelectedItem.ToString() == Functions.Get_Translation_Phrase("THERMOCOUPLE_J"))
                 {
@@ -773,6 +775,36 @@ namespace THT1216
                     Transmitter.Sensor_Family = Sensor_Family.THERMOCOUPLE;
                     Transmitter.Sensor_Type = Sensor_Types.THERMOCOUPLE_E;
                 }
+                else if (this.cmbBox_Sensor_Type_Univ.SelectedItem.ToString() == Functions.Get_Translation_Phrase("PT100"))
+                {
+                    Transmitter.Sensor_Family = Sensor_Family.RTD;
+                    Transmitter.Sensor_Type = Sensor_Types.PT100;
+                }
+                else if (this.cmbBox_Sensor_Type_Univ.SelectedItem.ToString() == Functions.Get_Translation_Phrase("PT500"))
+                {
+                    Transmitter.Sensor_Family = Sensor_Family.RTD;
+                    Transmitter.Sensor_Type = Sensor_Types.PT500;
+                }
+                else if (this.cmbBox_Sensor_Type_Univ.SelectedItem.ToString() == Functions.Get_Translation_Phrase("PT1000"))
+                {
+                    Transmitter.Sensor_Family = Sensor_Family.RTD;
+                    Transmitter.Sensor_Type = Sensor_Types.PT1000;
+                }
+                else if (this.cmbBox_Sensor_Type_Univ.SelectedItem.ToString() == Functions.Get_Translation_Phrase("LINEAR_RESISTANCE"))
+                {
+                    Transmitter.Sensor_Family = Sensor_Family.LINEAR;
+                    Transmitter.Sensor_Type = Sensor_Types.LINEAR_RESISTANCE;
+                }
+                else if (this.cmbBox_Sensor_Type_Univ.SelectedItem.ToString() == Functions.Get_Translation_Phrase("LINEAR_MV"))
+                {
+                    Transmitter.Sensor_Family = Sensor_Family.LINEAR;
+                    Transmitter.Sensor_Type = Sensor_Types.LINEAR_MV;
+                }
+                else if (this.cmbBox_Sensor_Type_Univ.SelectedItem.ToString() == Functions.Get_Translation_Phrase("LINEAR_0_1V"))
+                {
+                    Transmitter.Sensor_Family = Sensor_Family.LINEAR;
+                    Transmitter.Sensor_Type = Sensor_Types.LINEAR_0_1V;
+                }
 
                 Load_Sensor_Config(ref Transmitter);
             }
@@ -781,7 +813,7 @@ namespace THT1216
                 MessageBox.Show(e.Message, "Compiling Transmitter info", MessageBoxButton.OK, MessageBoxImage.Warning);
             }
         }
-        private void Load_Sensor_Config(ref THT1216_Functions.Univ_Trans_001 Transmitter)
+        private void Load_Sensor_Config(ref TELLARIX_Functions.Univ_Trans_001 Transmitter)
         {
             try
             {
@@ -941,7 +973,7 @@ namespace THT1216
             Func_Return ReturnValue;
 
 
-            THT1216_Functions.Device_Info_struct Dispositivo = new THT1216_Functions.Device_Info_struct();
+            TELLARIX_Functions.Device_Info_struct Dispositivo = new TELLARIX_Functions.Device_Info_struct();
             Dispositivo = Functions.Get_Device_Info();
             Func_Return Valid = Validate_Model(Dispositivo.Model_String);
             if (Valid != Func_Return.DEVICE_FOUND)
@@ -1181,15 +1213,43 @@ namespace THT1216
                 TransmitterData.SerialNumber = Convert.ToString(Universal_Transmitter.Serial_Number);
                 TransmitterData.SensorType = Functions.Get_Translation_Phrase(Universal_Transmitter.Sensor_Type.ToString());
 
-                // Only thermocouple sensors get a sensor picture and clear the wiring fields. For
-                // other families Sensor_image stays null.
-                if (Universal_Transmitter.Sensor_Family == Sensor_Family.THERMOCOUPLE)
+                // Thermocouples and the voltage inputs share the thermocouple picture and clear the
+                // wiring fields. RTD and LINEAR_RESISTANCE get the picture of their wire count (as
+                // Load_grid groups them); four wires have no cable resistance.
+                if (Universal_Transmitter.Sensor_Family == Sensor_Family.THERMOCOUPLE ||
+                    Universal_Transmitter.Sensor_Type == Sensor_Types.LINEAR_MV ||
+                    Universal_Transmitter.Sensor_Type == Sensor_Types.LINEAR_0_1V)
                 {
                     TransmitterData.inputUnits = "ºC";
+                    if (Universal_Transmitter.Sensor_Family == Sensor_Family.LINEAR)
+                        TransmitterData.inputUnits = Functions.Get_Translation_Phrase("MILIVOLTS");
                     TransmitterData.ResistanceOffset = null;
                     TransmitterData.NumberWires = null;
                     Sensor_image = System.Drawing.Image.FromFile(appPath + ReportProdutcsPath + this.WorkingModel + "_Thermocouple.png");
 
+                }
+                else if (Universal_Transmitter.Sensor_Family == Sensor_Family.RTD || Universal_Transmitter.Sensor_Family == Sensor_Family.LINEAR)
+                {
+                    Number_Wires Wires = Universal_Transmitter.RTD.Wires_Number;
+                    TransmitterData.inputUnits = "ºC";
+                    TransmitterData.ResistanceOffset = Convert.ToString(Universal_Transmitter.RTD.Resistance_Comp);
+                    if (Universal_Transmitter.Sensor_Family == Sensor_Family.LINEAR)
+                    {
+                        Wires = Universal_Transmitter.Linear.Number_Wires;
+                        TransmitterData.inputUnits = Functions.Get_Translation_Phrase("OHMS_UNITS");
+                        TransmitterData.ResistanceOffset = Convert.ToString(Universal_Transmitter.Linear.Cable_Resistance);
+                    }
+
+                    if (Wires == Number_Wires.TWO_WIRES)
+                        TransmitterData.NumberWires = "2";
+                    else if (Wires == Number_Wires.THREE_WIRES)
+                        TransmitterData.NumberWires = "3";
+                    else
+                    {
+                        TransmitterData.NumberWires = "4";
+                        TransmitterData.ResistanceOffset = null;
+                    }
+                    Sensor_image = System.Drawing.Image.FromFile(appPath + ReportProdutcsPath + this.WorkingModel + "_RTD_" + TransmitterData.NumberWires + "F.png");
                 }
                 SaveFileDialog sfd = new SaveFileDialog();
                 sfd.CheckPathExists = true;
@@ -1449,11 +1509,11 @@ namespace THT1216
         private Func_Return Validate_Model(Device_Models deviceInfo)
         {
 
-            // Any model other than WorkingModel is rejected. Undefined means no device answered
+            // Any model other than WorkingModel is rejected. NONE means no device answered
             // and gives DEVICE_NOT_FOUND. Any other model gives MODEL_NOT_SUPPORTED.
             if (deviceInfo != this.WorkingModel)
             {
-                if (deviceInfo == Device_Models.Undefined)
+                if (deviceInfo == Device_Models.NONE)
                 {
                     MessageBox.Show(Functions.Get_Translation_Phrase("GET_DEVICE_INFO"), "", MessageBoxButton.OK, MessageBoxImage.Information);
                     Mouse.OverrideCursor = null;

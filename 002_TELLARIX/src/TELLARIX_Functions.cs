@@ -4542,6 +4542,24 @@ namespace TELLARIX
                         case 0x0004:
                             device_Information.Model_String = Device_Models.TDU1219;
                             break;
+                        case 0x0005:
+                            device_Information.Model_String = Device_Models.THT1216;
+                            break;
+                        case 0x0006:
+                            device_Information.Model_String = Device_Models.THP101;
+                            break;
+                        case 0x0007:
+                            device_Information.Model_String = Device_Models.THT201;
+                            break;
+                        case 0x0008:
+                            device_Information.Model_String = Device_Models.THU301;
+                            break;
+                        case 0x000A:
+                            device_Information.Model_String = Device_Models.THP102;
+                            break;
+                        case 0x000B:
+                            device_Information.Model_String = Device_Models.TDU301;
+                            break;
                         default:
                             device_Information.Model_String = Device_Models.NONE;
                             break;
