@@ -39,7 +39,8 @@ namespace THT201
         FILE_SAVED,
         FILE_OPENED,
         FILE_NOT_OPEN,
-        MODEL_NOT_SUPPORTED
+        MODEL_NOT_SUPPORTED,
+        DEVICE_FOUND_SET_ON_TEST_MODE
     }
 
     /// <summary>

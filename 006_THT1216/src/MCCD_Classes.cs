@@ -19,7 +19,8 @@ namespace THT1216
         FILE_SAVED,
         FILE_OPENED,
         FILE_NOT_OPEN,
-        MODEL_NOT_SUPPORTED
+        MODEL_NOT_SUPPORTED,
+        DEVICE_FOUND_SET_ON_TEST_MODE
     }
     public enum Device_Models : int
     {

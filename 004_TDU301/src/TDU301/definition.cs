@@ -31,7 +31,8 @@ namespace TDU301
            FILE_SAVED,
            FILE_OPENED,
            FILE_NOT_OPEN,
-           MODEL_NOT_SUPPORTED
+           MODEL_NOT_SUPPORTED,
+           DEVICE_FOUND_SET_ON_TEST_MODE
        };
 
        public enum Number_Wires : int

@@ -1,0 +1,58 @@
+namespace THP101
+{
+    /// <summary>
+    /// Models supported
+    /// </summary>
+    public enum Device_Models
+    {
+        NONE,
+        THU1102,
+        THP1217,
+        TDU1218,
+        TDU1219,
+        THT1216,
+        THP101
+    }
+
+    /// <summary>
+    /// Functions return
+    /// </summary>
+    public enum Func_Return
+    {
+        COMM_ERROR,
+        DEVICE_NOT_FOUND,
+        NO_ERROR,
+        EXCEPTION,
+        DEVICE_FOUND,
+        FILE_NOT_SAVED,
+        FILE_SAVED,
+        FILE_OPENED,
+        FILE_NOT_OPEN,
+        MODEL_NOT_SUPPORTED,
+        DEVICE_FOUND_SET_ON_TEST_MODE
+    }
+
+    /// <summary>
+    /// The TELLARIX page for the THP101: models are passed to TELLARIX by name.
+    /// </summary>
+    public class THP101 : TELLARIX.TELLARIX
+    {
+        public THP101(Device_Models Model)
+            : base((TELLARIX.Device_Models)System.Enum.Parse(typeof(TELLARIX.Device_Models), Model.ToString()))
+        {
+        }
+
+        public new Func_Return Search_Connect()
+        {
+            return (Func_Return)System.Enum.Parse(typeof(Func_Return), base.Search_Connect().ToString());
+        }
+    }
+
+    public class THP101_Toolbar : TELLARIX.TELLARIX_Toolbar
+    {
+        public THP101_Toolbar(THP101 Conf)
+            : base(Conf, TELLARIX.Device_Models.THP101)
+        {
+        }
+    }
+}
