@@ -7,6 +7,7 @@ using System.IO.Ports;
 using System.Text;
 using System.Windows.Threading;
 using System.Windows.Media;
+using static TELLARIX.ExtensionMethods;
 
 namespace THT202
 {
@@ -492,22 +493,6 @@ namespace THT202
                 MessageBoxResult msg = MessageBox.Show("Calibração da tensão de referência não efectuada.\r Resposta não recebida", "Tensão referência", MessageBoxButton.OK, MessageBoxImage.Asterisk);
                 return;
             }
-        }
-    }
-
-    // Classe para implementar o método Refresh que obriga uma atualização imediata do UI
-    public static class ExtensionMethods
-    {
-        /// <summary>
-        /// Kept as one static delegate so each Refresh call does not allocate a new one.
-        /// </summary>
-        private static Action EmptyDelegate = delegate() { };
-
-        public static void Refresh(this UIElement uiElement)
-        {
-            // A synchronous Invoke at Send priority only returns once the dispatcher has run the
-            // empty delegate. This gives pending UI updates a chance to be processed first.
-            uiElement.Dispatcher.Invoke(DispatcherPriority.Send, EmptyDelegate);
         }
     }
 }
