@@ -125,6 +125,7 @@ class Transmitter(Device):
         calib_mode=0,
         calib_pwm_4ma=0,
         calib_pwm_20ma=0,
+        corrupt_replies=0,                  # 1: every reply's checksum is off by one
     )
 
     def __init__(self, argv):
@@ -186,6 +187,12 @@ class Transmitter(Device):
         return buf[:size], buf[size:]
 
     def answer(self, data):
+        reply = self.reply(data)
+        if self.state["corrupt_replies"]:
+            reply = reply[:-1] + bytes([(reply[-1] + 1) & 0xFF])
+        return reply
+
+    def reply(self, data):
         if checksum(data[:-1]) != data[-1]:
             return frame(REFUSED)
         cmd, payload = data[1], data[3:-1]
