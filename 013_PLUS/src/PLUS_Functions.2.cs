@@ -15,7 +15,6 @@ using System.Reflection;
 using System.Xml;
 using System.Xml.XPath;
 using System.Windows.Resources;
-using hid_test;
 using Microsoft.Win32;
 
 namespace PLUS
