@@ -195,6 +195,19 @@ namespace PLUS
                 pg_write_btn_Node.InnerText = "Write";        //Write
                 rootNode.AppendChild(pg_write_btn_Node);
 
+                // Page toolbar and configuration mode buttons
+                XmlNode pg_advanced_btn_Node = doc.CreateElement("BTN_ADVANCED_OPTIONS");
+                pg_advanced_btn_Node.InnerText = "Advanced options";
+                rootNode.AppendChild(pg_advanced_btn_Node);
+
+                XmlNode pg_basic_btn_Node = doc.CreateElement("BTN_BASIC_OPTIONS");
+                pg_basic_btn_Node.InnerText = "Basic options";
+                rootNode.AppendChild(pg_basic_btn_Node);
+
+                XmlNode pg_exit_config_btn_Node = doc.CreateElement("BTN_EXIT_CONFIG");
+                pg_exit_config_btn_Node.InnerText = "Exit configuration";
+                rootNode.AppendChild(pg_exit_config_btn_Node);
+
                 XmlNode pg_wireless_add_btn_Node = doc.CreateElement("WIRELESS_ADDRESS");
                 pg_wireless_add_btn_Node.InnerText = "Wireless Address";        //Wireless Address
                 rootNode.AppendChild(pg_wireless_add_btn_Node);

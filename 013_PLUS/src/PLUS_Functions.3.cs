@@ -211,6 +211,19 @@ namespace PLUS
                 BtnWriteHeaderNode.InnerText = "Escrever";
                 rootNode.AppendChild(BtnWriteHeaderNode);
 
+                // Page toolbar and configuration mode buttons
+                XmlNode BtnAdvancedNode = newLanFile.CreateElement("BTN_ADVANCED_OPTIONS");
+                BtnAdvancedNode.InnerText = "Opções avançadas";
+                rootNode.AppendChild(BtnAdvancedNode);
+
+                XmlNode BtnBasicNode = newLanFile.CreateElement("BTN_BASIC_OPTIONS");
+                BtnBasicNode.InnerText = "Opções básicas";
+                rootNode.AppendChild(BtnBasicNode);
+
+                XmlNode BtnExitConfigNode = newLanFile.CreateElement("BTN_EXIT_CONFIG");
+                BtnExitConfigNode.InnerText = "Sair da configuração";
+                rootNode.AppendChild(BtnExitConfigNode);
+
                 XmlNode WNAddrssHeaderNode = newLanFile.CreateElement("WIRELESS_ADDRESS");
                 WNAddrssHeaderNode.InnerText = "Endereço Wireless";
                 rootNode.AppendChild(WNAddrssHeaderNode);

@@ -267,6 +267,19 @@ namespace PLUS
                 btn_write.InnerText = "Escribir";
                 root.AppendChild(btn_write);
 
+                // Page toolbar and configuration mode buttons
+                XmlNode btn_advanced = xmldoc.CreateElement("BTN_ADVANCED_OPTIONS");
+                btn_advanced.InnerText = "Opciones avanzadas";
+                root.AppendChild(btn_advanced);
+
+                XmlNode btn_basic = xmldoc.CreateElement("BTN_BASIC_OPTIONS");
+                btn_basic.InnerText = "Opciones básicas";
+                root.AppendChild(btn_basic);
+
+                XmlNode btn_exit_config = xmldoc.CreateElement("BTN_EXIT_CONFIG");
+                btn_exit_config.InnerText = "Salir de configuración";
+                root.AppendChild(btn_exit_config);
+
                 // Wireless Address
                 ad_wls = xmldoc.CreateElement("WIRELESS_ADDRESS");
                 ad_wls.InnerText = "Dirección Wireless";

@@ -52,7 +52,7 @@ namespace PLUS
         /// to 7 for 115200, as the wireless serial family codes them). Index 0 is no rate, so a
         /// write that finds no match is refused.
         /// </summary>
-        private int[] BaudRatesAvailable = new int[] { 0, 4800, 9600, 14400, 19200, 38400, 57600, 115200 };
+        public int[] BaudRatesAvailable = new int[] { 0, 4800, 9600, 14400, 19200, 38400, 57600, 115200 };
 
         //Internal Diagnostic Functions
         private byte[] INTERNAL_TEST = { 0x3A, 0x12, 0x28, 0x6F, 0x29, 0x20, 0x2B, 0x20, 0x2E, 0x7C, 0x2E, 0x20, 0x3D, 0x20, 0x3A, 0x29, 0x20, 0x23, 0x00, 0x00 }; //2 bytes of chk missing
