@@ -12,6 +12,8 @@ cannot hold is refused with 3A FE.
 
     python3 wireless.py [--state FILE] [--key=value ...]      e.g. --model=915 --channel=7
 
+A PLUS device is a model given by its code (--model=0x08 is a PLUS gateway).
+
 To add a protocol's commands, decorate a method of a subclass with @command(code) (see below).
 """
 import struct
@@ -67,6 +69,14 @@ class Wireless(Device):
         serial_stop_bits=1,
         serial_number=1,
         config_mode=0,
+        # PLUS family (model: a PLUS model code, e.g. --model=0x08)
+        refresh_time=60,                    # communication period, s
+        modbus_baudrate=9600,               # a gateway's Modbus slave port
+        modbus_parity="none",
+        modbus_stop_bits=1,
+        modbus_address=1,
+        analog_modes=bytes(4),              # one mode byte per analog input: 0 off, 1 current, 2 voltage
+        sniffer=0,
     )
 
     def __init__(self, argv):
@@ -116,7 +126,8 @@ class Wireless(Device):
 
     @command(0x0D)
     def get_model(self, cmd, payload):
-        return frame(cmd, [MODEL_CODES[self.state["model"]]])
+        model = self.state["model"]
+        return frame(cmd, [MODEL_CODES[model] if model in MODEL_CODES else int(model, 0)])
 
     @command(0x10)
     def get_fw_version(self, cmd, payload):
@@ -200,6 +211,54 @@ class Wireless(Device):
         if None in (baud, parity, stop):
             return frame(REFUSED)
         self.state.update(serial_baudrate=baud, serial_parity=parity, serial_stop_bits=stop)
+        return frame(ACK)
+
+    # --- PLUS family: transmitters and gateways ---------------------------------------------
+    @command(0x0F)
+    def get_refresh_time(self, cmd, payload):
+        return frame(cmd, struct.pack("<H", self.state["refresh_time"]))
+
+    @command(0x03)
+    def set_refresh_time(self, cmd, payload):
+        seconds = struct.unpack("<H", payload[:2])[0]
+        if not 1 <= seconds <= 43200:
+            return frame(REFUSED)
+        self.state["refresh_time"] = seconds
+        return frame(ACK)
+
+    @command(0x5E)
+    def get_modbus_config(self, cmd, payload):
+        s = self.state
+        return frame(cmd, [BAUD_CODES[s["modbus_baudrate"]], PARITY_CODES[s["modbus_parity"]],
+                           STOP_CODES[s["modbus_stop_bits"]], s["modbus_address"]])
+
+    @command(0x5F)
+    def set_modbus_config(self, cmd, payload):
+        baud = lookup(BAUD_CODES, payload[0])
+        parity = lookup(PARITY_CODES, payload[1])
+        stop = lookup(STOP_CODES, payload[2])
+        if None in (baud, parity, stop) or not 1 <= payload[3] <= 247:
+            return frame(REFUSED)
+        self.state.update(modbus_baudrate=baud, modbus_parity=parity, modbus_stop_bits=stop,
+                          modbus_address=payload[3])
+        return frame(ACK)
+
+    @command(0x27)
+    def get_analog_input_mode(self, cmd, payload):
+        return frame(cmd, [payload[0], self.state["analog_modes"][payload[0]]])
+
+    @command(0x26)
+    def set_analog_input_mode(self, cmd, payload):
+        modes = bytearray(self.state["analog_modes"])
+        if payload[1] not in (0, 1, 2):
+            return frame(REFUSED)
+        modes[payload[0]] = payload[1]      # an input the device lacks raises IndexError: refused
+        self.state["analog_modes"] = bytes(modes)
+        return frame(ACK)
+
+    @command(0x32)
+    def set_sniffer_mode(self, cmd, payload):
+        self.state["sniffer"] = payload[0]
         return frame(ACK)
 
 
