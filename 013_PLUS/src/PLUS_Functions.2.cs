@@ -15,7 +15,6 @@ using System.Reflection;
 using System.Xml;
 using System.Xml.XPath;
 using System.Windows.Resources;
-using hid_test;
 using Microsoft.Win32;
 
 namespace PLUS
@@ -195,6 +194,19 @@ namespace PLUS
                 XmlNode pg_write_btn_Node = doc.CreateElement("BTN_WRITE");
                 pg_write_btn_Node.InnerText = "Write";        //Write
                 rootNode.AppendChild(pg_write_btn_Node);
+
+                // Page toolbar and configuration mode buttons
+                XmlNode pg_advanced_btn_Node = doc.CreateElement("BTN_ADVANCED_OPTIONS");
+                pg_advanced_btn_Node.InnerText = "Advanced options";
+                rootNode.AppendChild(pg_advanced_btn_Node);
+
+                XmlNode pg_basic_btn_Node = doc.CreateElement("BTN_BASIC_OPTIONS");
+                pg_basic_btn_Node.InnerText = "Basic options";
+                rootNode.AppendChild(pg_basic_btn_Node);
+
+                XmlNode pg_exit_config_btn_Node = doc.CreateElement("BTN_EXIT_CONFIG");
+                pg_exit_config_btn_Node.InnerText = "Exit configuration";
+                rootNode.AppendChild(pg_exit_config_btn_Node);
 
                 XmlNode pg_wireless_add_btn_Node = doc.CreateElement("WIRELESS_ADDRESS");
                 pg_wireless_add_btn_Node.InnerText = "Wireless Address";        //Wireless Address
