@@ -1,6 +1,3 @@
-using OBTEVAN.Properties;
-using OBTEVAN.Classes;
-
 namespace OBTEVAN
 {
     /// <summary>
@@ -23,7 +20,12 @@ namespace OBTEVAN
         FILE_OPENED = 6,
         FILE_SAVED=7,
         FILE_NOT_SAVED=8,
-        FILE_NOT_OPEN=9
+        FILE_NOT_OPEN=9,
+        /// <summary>
+        /// Search_Connect's result when the device answered and its configuration was read
+        /// (configuration mode entered).
+        /// </summary>
+        DEVICE_FOUND_SET_ON_TEST_MODE = 10
     }
 
 }

@@ -7,6 +7,7 @@ using System.Windows.Input;
 using Microsoft.Win32;
 using ReportPDF;
 using My_Serial_Port;
+using TELLARIX;
 
 
 namespace OBTEVAN
@@ -99,7 +100,7 @@ namespace OBTEVAN
                 
                 UpDown_Temp_Min_PT100.Value = temp_limits.Minimum;
                 UpDown_Temp_Max_PT100.Value = temp_limits.Maximum;
-                UpDown_TimeRefresh_Univ.Value = Time_Refresh_limits.Default;
+                UpDown_TimeRefresh_Univ.Value = (int)Time_Refresh_limits.Default;
                 UpDown_Curr_Max_PT100.Value = Current_limits.current_max;
                 UpDown_Curr_Min_PT100.Value = Current_limits.current_min;
                 UpDown_DownScale_Error_PT100.Value = Error_limits.error_Down_minimum;
@@ -144,8 +145,8 @@ namespace OBTEVAN
                 UpDown_Temp_Max_PT100.Minimum = UpDown_Temp_Min_PT100.Minimum = temp_limits.Minimum;
                 UpDown_Temp_Max_PT100.Maximum = UpDown_Temp_Min_PT100.Maximum = temp_limits.Maximum;
 
-                UpDown_TimeRefresh_Univ.Maximum = Time_Refresh_limits.Maximum;
-                UpDown_TimeRefresh_Univ.Minimum = Time_Refresh_limits.Minimum;
+                UpDown_TimeRefresh_Univ.Maximum = (int)Time_Refresh_limits.Maximum;
+                UpDown_TimeRefresh_Univ.Minimum = (int)Time_Refresh_limits.Minimum;
 
                 UpDown_Curr_Min_PT100.Minimum = UpDown_Curr_Max_PT100.Minimum = Current_limits.current_min;
                 UpDown_Curr_Min_PT100.Maximum = UpDown_Curr_Max_PT100.Maximum = Current_limits.current_max;
@@ -589,9 +590,10 @@ namespace OBTEVAN
                 OBTEVAN_Functions.Device_Info_struct deviceInfo = new OBTEVAN_Functions.Device_Info_struct();
                 deviceInfo = Functions.Get_Device_Info();
 
-                if (deviceInfo.Model != OBTEVAN_Functions.Device_Models.NONE)
+                if (deviceInfo.Model_String != OBTEVAN_Functions.Device_Models.NONE)
                 {
-                    Read_Configuration(deviceInfo.Model_String);
+                    if (Read_Configuration(deviceInfo.Model_String) == Func_Return.NO_ERROR)
+                        return Func_Return.DEVICE_FOUND_SET_ON_TEST_MODE;
                 }
                 else
                     return Func_Return.DEVICE_NOT_FOUND;
@@ -629,7 +631,7 @@ namespace OBTEVAN
                 // The configuration is read from the device by model name and replaces
                 // TransmitterPT100 completely.
                 TransmitterPT100 = Functions.Get_Configurations_From_Device(Model.ToString());
-                if (TransmitterPT100.Transmitter_Type != OBTEVAN_Functions.Device_Models.NONE)
+                if (TransmitterPT100.Transmitter_Type != (ushort)OBTEVAN_Functions.Device_Models.NONE)
                 {
                     UpDown_TimeRefresh_Univ.Value = TransmitterPT100.Refresh_Time;
                     txtBox_Trans_Descritpion_Univ.Text = TransmitterPT100.Descriptor;

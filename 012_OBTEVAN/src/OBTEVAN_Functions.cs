@@ -69,6 +69,15 @@ namespace OBTEVAN
         public const byte NAMUR_STANDARD_MASK = 32;
         public const byte NO_INVERT_OUTPUT_MASK = 247;
         public const byte NO_NAMUR_STANDARD_MASK = 223;
+        /// <summary>
+        /// The same two bits of Calibration_byte as INVERT_OUTPUT_MASK and NAMUR_STANDARD_MASK,
+        /// as the page sets and clears them.
+        /// </summary>
+        public enum Calibration_Mask : byte
+        {
+            INVERT_OUTPUT = INVERT_OUTPUT_MASK,
+            NAMUR_CONF = NAMUR_STANDARD_MASK
+        }
         /****************************************************************************
          * DEFINITIONS AND CONSTANTS
          ****************************************************************************/
@@ -3512,12 +3521,12 @@ namespace OBTEVAN
             while (i < cmd.Retries)
             {
                 retries = 0;
+                message_received = "";
 
                 /***********Send message***********/
                 Serial_Port.SendMessage(cmd.Command_bytes, 0, cmd.Command_bytes.Length);
 
                 /*************Wait for answer**********/
-                message_received = "";
                 // Polls every 10 ms until the buffer holds a full frame, the length byte plus 4,
                 // which for a zero payload is 4 bytes. The loop also stops on timeout or on 0xFE
                 // in the second byte.
