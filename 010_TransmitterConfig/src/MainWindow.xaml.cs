@@ -7,7 +7,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Windows.Shapes;
-using System.Windows.Controls.DataVisualization.Charting;
 using System.Windows.Media.Effects;
 using System.Drawing;
 using System.Diagnostics;
@@ -308,6 +307,7 @@ namespace Transmitter_Config
             Menu_WhistlerBlue.Header = "Whistler Blue";
             Menu_WhistlerBlue.Click += new RoutedEventHandler(Menu_WhistlerBlue_Click);
             Menu_Themes.Items.Add(Menu_WhistlerBlue);
+            Menu_Tools.Items.Add(Menu_Themes);
 
             //Languages
             AddMenuItem(Menu_Languages, DB.Get_Translation_Phrase("LANGUAGE"), appPath + IconsPath + DictionaryIconFile);
@@ -1239,8 +1239,8 @@ namespace Transmitter_Config
                     #region THP1217
                     else if (Model == Device_Models.THP1217.ToString().ToUpper())
                     {
-                        THP1217TransmitterConf.Visibility = Visibility.Hidden;
-                        THP1217TransmitterToolbar.Visibility = Visibility.Hidden;
+                        THP1217TransmitterConf.Visibility = Visibility.Visible;
+                        THP1217TransmitterToolbar.Visibility = Visibility.Visible;
                         //If there are pending configs to be saved, prompt user
                         if (THP1217TransmitterConf.allConfigsSaved() == false)
                         {
@@ -1263,8 +1263,8 @@ namespace Transmitter_Config
                     #region TDU1218
                     else if (Model == Device_Models.TDU1218.ToString().ToUpper())
                     {
-                        TDU1218TransmitterConf.Visibility = Visibility.Hidden;
-                        TDU1218TransmitterToolbar.Visibility = Visibility.Hidden;
+                        TDU1218TransmitterConf.Visibility = Visibility.Visible;
+                        TDU1218TransmitterToolbar.Visibility = Visibility.Visible;
                         //If there are pending configs to be saved, prompt user
                         if (TDU1218TransmitterConf.allConfigsSaved() == false)
                         {
@@ -1288,8 +1288,8 @@ namespace Transmitter_Config
                     #region TDU1219
                     else if (Model == Device_Models.TDU1219.ToString().ToUpper())
                     {
-                        TDU1219TransmitterConf.Visibility = Visibility.Hidden;
-                        TDU1219TransmitterToolbar.Visibility = Visibility.Hidden;
+                        TDU1219TransmitterConf.Visibility = Visibility.Visible;
+                        TDU1219TransmitterToolbar.Visibility = Visibility.Visible;
                         //If there are pending configs to be saved, prompt user
                         if (TDU1219TransmitterConf.allConfigsSaved() == false)
                         {
@@ -1313,8 +1313,8 @@ namespace Transmitter_Config
                     #region THT1216
                     else if (Model == Device_Models.THT1216.ToString().ToUpper())
                     {
-                        THT1216TransmitterConf.Visibility = Visibility.Hidden;
-                        THT1216TransmitterToolbar.Visibility = Visibility.Hidden;
+                        THT1216TransmitterConf.Visibility = Visibility.Visible;
+                        THT1216TransmitterToolbar.Visibility = Visibility.Visible;
                         //If there are pending configs to be saved, prompt user
                         if (THT1216TransmitterConf.allConfigsSaved() == false)
                         {
@@ -1338,8 +1338,8 @@ namespace Transmitter_Config
                     #region THP101
                     else if (Model == Device_Models.THP101.ToString().ToUpper())
                     {
-                        THP101TransmitterConf.Visibility = Visibility.Hidden;
-                        THP101TransmitterConf.Visibility = Visibility.Hidden;
+                        THP101TransmitterConf.Visibility = Visibility.Visible;
+                        THP101TransmitterToolbar.Visibility = Visibility.Visible;
                         //If there are pending configs to be saved, prompt user
                         if (THP101TransmitterConf.allConfigsSaved() == false)
                         {
@@ -1362,8 +1362,8 @@ namespace Transmitter_Config
                     #region THT201
                     else if (Model == Device_Models.THT201.ToString().ToUpper())
                     {
-                        THT201TransmitterConf.Visibility = Visibility.Hidden;
-                        THT201TransmitterConf.Visibility = Visibility.Hidden;
+                        THT201TransmitterConf.Visibility = Visibility.Visible;
+                        THT201TransmitterToolbar.Visibility = Visibility.Visible;
                         //If there are pending configs to be saved, prompt user
                         if (THT201TransmitterConf.allConfigsSaved() == false)
                         {
@@ -1387,8 +1387,8 @@ namespace Transmitter_Config
                     #region THM501
                     else if (Model == Device_Models.THM501.ToString().ToUpper())
                     {
-                        THM501TransmitterConf.Visibility = Visibility.Hidden;
-                        THM501TransmitterConf.Visibility = Visibility.Hidden;
+                        THM501TransmitterConf.Visibility = Visibility.Visible;
+                        THM501TransmitterToolbar.Visibility = Visibility.Visible;
                         //If there are pending configs to be saved, prompt user
                         if (THM501TransmitterConf.allConfigsSaved() == false)
                         {
@@ -1411,8 +1411,8 @@ namespace Transmitter_Config
                     #region THM601
                     else if (Model == Device_Models.THM601.ToString().ToUpper())
                     {
-                        THM601TransmitterConf.Visibility = Visibility.Hidden;
-                        THM601TransmitterConf.Visibility = Visibility.Hidden;
+                        THM601TransmitterConf.Visibility = Visibility.Visible;
+                        THM601TransmitterToolbar.Visibility = Visibility.Visible;
                         //If there are pending configs to be saved, prompt user
                         if (THM601TransmitterConf.allConfigsSaved() == false)
                         {
@@ -1435,8 +1435,8 @@ namespace Transmitter_Config
                     #region THU301
                     else if (Model == Device_Models.THU301.ToString().ToUpper())
                     {
-                        THU301TransmitterConf.Visibility = Visibility.Hidden;
-                        THU301TransmitterConf.Visibility = Visibility.Hidden;
+                        THU301TransmitterConf.Visibility = Visibility.Visible;
+                        THU301TransmitterToolbar.Visibility = Visibility.Visible;
                         //If there are pending configs to be saved, prompt user
                         if (THU301TransmitterConf.allConfigsSaved() == false)
                         {
@@ -1459,8 +1459,8 @@ namespace Transmitter_Config
                     #region THT202
                     else if (Model == Device_Models.THT202.ToString().ToUpper())
                     {
-                        THT202TransmitterConf.Visibility = Visibility.Hidden;
-                        THT202TransmitterConf.Visibility = Visibility.Hidden;
+                        THT202TransmitterConf.Visibility = Visibility.Visible;
+                        THT202TransmitterToolbar.Visibility = Visibility.Visible;
                         //If there are pending configs to be saved, prompt user
                         if (THT202TransmitterConf.allConfigsSaved() == false)
                         {
@@ -1483,8 +1483,8 @@ namespace Transmitter_Config
                     #region THP102
                     else if (Model == Device_Models.THP102.ToString().ToUpper())
                     {
-                        THP102TransmitterConf.Visibility = Visibility.Hidden;
-                        THP102TransmitterConf.Visibility = Visibility.Hidden;
+                        THP102TransmitterConf.Visibility = Visibility.Visible;
+                        THP102TransmitterToolbar.Visibility = Visibility.Visible;
                         //If there are pending configs to be saved, prompt user
                         if (THP102TransmitterConf.allConfigsSaved() == false)
                         {
@@ -1507,8 +1507,8 @@ namespace Transmitter_Config
                     #region TDU301
                     else if (Model == Device_Models.TDU301.ToString().ToUpper())
                     {
-                        TDU301TransmitterConf.Visibility = Visibility.Hidden;
-                        TDU301TransmitterConf.Visibility = Visibility.Hidden;
+                        TDU301TransmitterConf.Visibility = Visibility.Visible;
+                        TDU301TransmitterToolbar.Visibility = Visibility.Visible;
                         //If there are pending configs to be saved, prompt user
                         if (TDU301TransmitterConf.allConfigsSaved() == false)
                         {
