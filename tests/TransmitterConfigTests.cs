@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Xml;
+using My_Serial_Port;
 using Transmitter_Config;
 using Xunit;
 
@@ -83,6 +84,60 @@ namespace Configurator.Tests
             }
             Assert.Equal("", db.Get_Translation_Phrase("NO_SUCH_PHRASE"));
             db.Set_Language_Selected("English");
+        }
+
+        [Fact]
+        public void GetModelFromConfiguration_ReadsTheModelEachPartSaves()
+        {
+            var functions = new Functions();
+            string path = Path.Combine(Path.GetTempPath(), "program_config.xml");
+
+            var tellarix = new TELLARIX.TELLARIX_Functions.Univ_Trans_001 { Descriptor = "" };
+            Assert.Equal(TELLARIX.Func_Return.FILE_SAVED, new TELLARIX.TELLARIX_Functions().Save_Configuration(tellarix, path, TELLARIX.Device_Models.TDU301));
+            Assert.Equal(Device_Models.TDU301.ToString(), functions.GetModelFromConfiguration(path));
+
+            var obtevan = new OBTEVAN.OBTEVAN_Functions.Univ_Trans_001 { Descriptor = "" };
+            Assert.Equal(OBTEVAN.Func_Return.FILE_SAVED, new OBTEVAN.OBTEVAN_Functions().Save_Configuration(obtevan, path));
+            Assert.Equal(Device_Models.THP1217.ToString(), functions.GetModelFromConfiguration(path));
+
+            var thm = new THM501.THM501Functions.Transmitter_struct { Sensor_Model = "PT100" };
+            var modbus = new THM501.THM501Functions.Modbus_Serial_Conf { ComPort = "COM1", Baudrate = "9600", Parity = "None" };
+            Assert.Equal(THM501.Func_Return.FILE_SAVED, new THM501.THM501Functions().Save_Configuration(thm, modbus, path, THM501.Device_Models.THM601));
+            Assert.Equal(Device_Models.THM601.ToString(), functions.GetModelFromConfiguration(path));
+
+            var tht202 = new THT202.THT202_Functions.Univ_Trans_001 { Descriptor = "" };
+            Assert.Equal(THT202.Func_Return.FILE_SAVED, new THT202.THT202_Functions().Save_Configuration(tht202, path, THT202.Device_Models.THT202));
+            Assert.Equal(Device_Models.THT202.ToString(), functions.GetModelFromConfiguration(path));
+
+            File.WriteAllText(path, "<ROOT><DESCRIPTOR>x</DESCRIPTOR></ROOT>");
+            Assert.Equal("", functions.GetModelFromConfiguration(path));
+        }
+
+        [Fact]
+        public void SearchTDU_FindsTheConnectedModel_AndNoneWithoutDevice()
+        {
+            foreach (var model in new[] { Device_Models.THU1102, Device_Models.TDU301 })
+            {
+                using (DeviceStandIn.Start("transmitter", "--model-code", ((int)model).ToString()))
+                {
+                    var functions = new Functions();
+                    using (SerialPump.Start(functions))
+                    {
+                        string[] data = null;
+                        Assert.Equal(FUNC_RET.DEVICE_FOUND, functions.SearchTDU(ref data));
+                        Assert.Equal(model, functions.FindDevice(data));
+                    }
+                }
+            }
+
+            var port = new My_Serial_Port_conf();
+            var settings = port.Read_Settings_File();
+            settings.Name = "/dev/no-such-port";
+            port.Write_Settings_file(settings);
+            var alone = new Functions();
+            string[] none = null;
+            Assert.Equal(FUNC_RET.TDU_NOT_FOUND, alone.SearchTDU(ref none));
+            Assert.Equal(Device_Models.DUMMY, alone.FindDevice(none));
         }
     }
 }
