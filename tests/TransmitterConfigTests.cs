@@ -64,6 +64,7 @@ namespace Configurator.Tests
             }).ToList();
             // The tree's labels are compared with Device_Models names when a model is selected.
             Assert.Equal(17, models.Distinct().Count());
+            Assert.Equal(17, models.Count);
             Assert.All(models, m => Assert.True(Enum.IsDefined(typeof(Device_Models), m), m));
         }
 
