@@ -1,18 +1,11 @@
 using System.Drawing;
 using System.IO;
-using PdfSharp.Fonts;
 using Xunit;
 
 namespace Configurator.Tests
 {
     public class ReportPDFTests
     {
-        static ReportPDFTests()
-        {
-            if (GlobalFontSettings.FontResolver == null)
-                GlobalFontSettings.FontResolver = new Stubs.PdfFontResolver();
-        }
-
         private static Image Blank()
         {
             return new Bitmap(4, 4);

@@ -175,6 +175,8 @@ namespace ReportPDF
             FileVersionInfo fi = FileVersionInfo.GetVersionInfo(assembly.Location);
             AssemblyVersion = fi.ProductVersion;
             GlobalFontSettings.UseWindowsFontsUnderWindows = true;
+            if (GlobalFontSettings.FallbackFontResolver == null)
+                GlobalFontSettings.FallbackFontResolver = new PdfSharp.Snippets.Font.FailsafeFontResolver();
 
 
             // These calls run after the paths and AssemblyVersion are set because they depend on
@@ -185,6 +187,14 @@ namespace ReportPDF
             Create_Spanish_Language();
         }
         
+        private static XImage ToXImage(System.Drawing.Image image)
+        {
+            MemoryStream stream = new MemoryStream();
+            image.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+            stream.Position = 0;
+            return XImage.FromStream(stream);
+        }
+
         /// <summary>
         /// Função que cria o PDF com os dados do transmissor e os products image and connections image do transmissor
         /// </summary>
@@ -193,14 +203,6 @@ namespace ReportPDF
         /// <param name="ImagePathProduct">Caminho para a imagem do Produto</param>
         /// <param name="ImagePathConnections">Caminho para a imagem dos pinos do Produto</param>
         /// <param name="Language">A linguaguem a utilizar</param>
-
-        private static XImage ToXImage(System.Drawing.Image image)
-        {
-            MemoryStream stream = new MemoryStream();
-            image.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
-            stream.Position = 0;
-            return XImage.FromStream(stream);
-        }
 
         public string TransmitterHeadReport(Transmitter_Report_Struct Transmitter,
                                                System.Drawing.Image ImagePathLayout,
