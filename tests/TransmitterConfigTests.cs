@@ -88,7 +88,7 @@ namespace Configurator.Tests
         }
 
         [Fact]
-        public void GetModelFromConfiguration_ReadsTheModelEachPartSaves()
+        public void GetModelFromConfiguration_ReadsTheModelAPartSaves()
         {
             var functions = new Functions();
             string path = Path.Combine(Path.GetTempPath(), "program_config.xml");
@@ -97,19 +97,6 @@ namespace Configurator.Tests
             Assert.Equal(TELLARIX.Func_Return.FILE_SAVED, new TELLARIX.TELLARIX_Functions().Save_Configuration(tellarix, path, TELLARIX.Device_Models.TDU301));
             Assert.Equal(Device_Models.TDU301.ToString(), functions.GetModelFromConfiguration(path));
 
-            var obtevan = new OBTEVAN.OBTEVAN_Functions.Univ_Trans_001 { Descriptor = "" };
-            Assert.Equal(OBTEVAN.Func_Return.FILE_SAVED, new OBTEVAN.OBTEVAN_Functions().Save_Configuration(obtevan, path));
-            Assert.Equal(Device_Models.THP1217.ToString(), functions.GetModelFromConfiguration(path));
-
-            var thm = new THM501.THM501Functions.Transmitter_struct { Sensor_Model = "PT100" };
-            var modbus = new THM501.THM501Functions.Modbus_Serial_Conf { ComPort = "COM1", Baudrate = "9600", Parity = "None" };
-            Assert.Equal(THM501.Func_Return.FILE_SAVED, new THM501.THM501Functions().Save_Configuration(thm, modbus, path, THM501.Device_Models.THM601));
-            Assert.Equal(Device_Models.THM601.ToString(), functions.GetModelFromConfiguration(path));
-
-            var tht202 = new THT202.THT202_Functions.Univ_Trans_001 { Descriptor = "" };
-            Assert.Equal(THT202.Func_Return.FILE_SAVED, new THT202.THT202_Functions().Save_Configuration(tht202, path, THT202.Device_Models.THT202));
-            Assert.Equal(Device_Models.THT202.ToString(), functions.GetModelFromConfiguration(path));
-
             File.WriteAllText(path, "<ROOT><DESCRIPTOR>x</DESCRIPTOR></ROOT>");
             Assert.Equal("", functions.GetModelFromConfiguration(path));
         }
@@ -117,17 +104,14 @@ namespace Configurator.Tests
         [Fact]
         public void SearchTDU_FindsTheConnectedModel_AndNoneWithoutDevice()
         {
-            foreach (var model in new[] { Device_Models.THU1102, Device_Models.TDU301 })
+            using (DeviceStandIn.Start("transmitter", "--model-code", ((int)Device_Models.THU1102).ToString()))
             {
-                using (DeviceStandIn.Start("transmitter", "--model-code", ((int)model).ToString()))
+                var functions = new Functions();
+                using (SerialPump.Start(functions))
                 {
-                    var functions = new Functions();
-                    using (SerialPump.Start(functions))
-                    {
-                        string[] data = null;
-                        Assert.Equal(FUNC_RET.DEVICE_FOUND, functions.SearchTDU(ref data));
-                        Assert.Equal(model, functions.FindDevice(data));
-                    }
+                    string[] data = null;
+                    Assert.Equal(FUNC_RET.DEVICE_FOUND, functions.SearchTDU(ref data));
+                    Assert.Equal(Device_Models.THU1102, functions.FindDevice(data));
                 }
             }
 

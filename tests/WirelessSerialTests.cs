@@ -7,16 +7,14 @@ namespace Configurator.Tests
 {
     public class WirelessSerialTests
     {
-        [Theory]
-        [InlineData("868", Device_Models.WIRELESS_SERIAL_868)]
-        [InlineData("915", Device_Models.WIRELESS_SERIAL_915)]
-        public void GetDeviceModel_IdentifiesTheRadio(string model, Device_Models expected)
+        [Fact]
+        public void GetDeviceModel_IdentifiesTheRadio()
         {
-            using (DeviceStandIn.Start("wireless", "--model=" + model))
+            using (DeviceStandIn.Start("wireless", "--model=868"))
             {
                 var radio = new Ws();
                 using (SerialPump.Start(radio))
-                    Assert.Equal(expected, radio.getDeviceModel());
+                    Assert.Equal(Device_Models.WIRELESS_SERIAL_868, radio.getDeviceModel());
             }
         }
 

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.IO;
-using System.Drawing;
 
 
 
@@ -25,7 +24,6 @@ namespace TELLARIX
 
         private TELLARIX Transmitter_Conf;
         public TELLARIX_Functions Functions;
-        private Device_Models Transmitter_model;
 
         private string appPath;
 
@@ -37,21 +35,12 @@ namespace TELLARIX
         {
             Transmitter_Conf = Beltara_conf;
             Functions = Transmitter_Conf.Functions;
-            Transmitter_model = Model;
             
             // This is the folder of the running executable, not the current directory, so icons
             // resolve the same way whatever the working folder is.
             appPath = System.IO.Path.GetDirectoryName(System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName);
             
             create_Control();
-        }
-
-        /// <summary>
-        /// This constructor creates no buttons and sets no fields, so Functions, Transmitter_Conf
-        /// and the toolbar items stay unset.
-        /// </summary>
-        public TELLARIX_Toolbar()
-        {
         }
 
         /// <summary>
@@ -195,12 +184,6 @@ namespace TELLARIX
             Transmitter_Conf.Write_Configuration();
         }
 
-		// Search Connect
-		private void btn_Search_Connect_Click(Object sender, RoutedEventArgs e)
-        {
-            Transmitter_Conf.Search_Connect();
-        }
-        
 		// Read Configuration
 		private void btn_Read_Config_Click(Object sender, RoutedEventArgs e)
         {

@@ -5,14 +5,6 @@ namespace THU301
     /// </summary>
     public enum Device_Models
     {
-        NONE,
-        THU1102,
-        THP1217,
-        TDU1218,
-        TDU1219,
-        THT1216,
-        THP101,
-        THT201,
         THU301
     }
 

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.IO;
-using System.Drawing;
 
 
 
@@ -42,14 +41,6 @@ namespace OBTEVAN
             appPath = System.IO.Path.GetDirectoryName(System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName);
             
             create_Control();
-        }
-
-        /// <summary>
-        /// This constructor creates no buttons and sets no fields, so Functions, Transmitter_Conf
-        /// and the toolbar items stay unset.
-        /// </summary>
-        public OBTEVAN_Toolbar()
-        {
         }
 
         /// <summary>
@@ -188,12 +179,6 @@ namespace OBTEVAN
             Transmitter_Conf.Write_Configuration();
         }
 
-		// Search Connect
-		private void btn_Search_Connect_Click(Object sender, RoutedEventArgs e)
-        {
-            Transmitter_Conf.Search_Connect();
-        }
-        
 		// Read Configuration
 		private void btn_Read_Config_Click(Object sender, RoutedEventArgs e)
         {
