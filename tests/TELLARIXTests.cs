@@ -124,7 +124,8 @@ namespace Configurator.Tests
             var functions = new Tf();
             var saved = new Tf.Univ_Trans_001
             {
-                Descriptor = "Boiler 3", Refresh_Time = 1500, Sensor_Type = Sensor_Types.PT500,
+                // LINEAR_0_1V, a probe the page offers, is the last link of Open_Configuration's chain.
+                Descriptor = "Boiler 3", Refresh_Time = 1500, Sensor_Type = Sensor_Types.LINEAR_0_1V,
                 Temp_Max = 300, Temp_Min = -50, Curr_Min = 40, Curr_Max = 200, Current_Offset = -5,
                 InvertOutput = true, Curr_Out_Upper_Limit = 205, Curr_Out_Lower_Limit = 38,
                 Curr_Out_Lower_Error = 36, Curr_Out_Upper_Error = 210, NAMUR_Activate = true

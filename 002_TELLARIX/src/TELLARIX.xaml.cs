@@ -671,10 +671,13 @@ namespace TELLARIX
 
                 Load_grid();
 
+                // LINEAR_MV, LINEAR_RESISTANCE and LINEAR_0_1V close Sensor_Types. As in
+                // Load_Sensor_Config, their range, wires and cable resistance are in Linear.
+                bool Linear = Universal_Transmitter.Sensor_Type >= Sensor_Types.LINEAR_MV;
                 txtBox_Trans_Descritpion_Univ.Text = Universal_Transmitter.Descriptor;
                 UpDown_TimeRefresh_Univ.Value = (int)Universal_Transmitter.Refresh_Time;
-                UpDown_Temp_Max_PT100.Value = Universal_Transmitter.Temp_Max;
-                UpDown_Temp_Min_PT100.Value = Universal_Transmitter.Temp_Min;
+                UpDown_Temp_Max_PT100.Value = Linear ? Convert.ToInt32(Universal_Transmitter.Linear.Maximum) : Universal_Transmitter.Temp_Max;
+                UpDown_Temp_Min_PT100.Value = Linear ? Convert.ToInt32(Universal_Transmitter.Linear.Minimum) : Universal_Transmitter.Temp_Min;
                 // The device keeps currents in tenths of a milliampere, so they are divided by 10
                 // here. The inverse is the times-10 scaling in Load_Sensor_Config.
                 UpDown_Curr_Max_PT100.Value = Universal_Transmitter.Curr_Max / 10;
@@ -698,10 +701,9 @@ namespace TELLARIX
                 // them.
                 if (Universal_Transmitter.NAMUR_Activate == true) { this.chk_Namur_Error_PT100.IsChecked = true; }
 
+                txt_Res_Comp_PT100.Text = (Linear ? Universal_Transmitter.Linear.Cable_Resistance : Universal_Transmitter.RTD.Resistance_Comp).ToString();
                 int i = 0;
-                string Nwires_str = "";
-                // Nwires_str is always empty, so the match depends on the translation of an empty
-                // key. If nothing matches, index 0 is selected.
+                string Nwires_str = (Linear ? Universal_Transmitter.Linear.Number_Wires : Universal_Transmitter.RTD.Wires_Number).ToString();
                 foreach (object item in cmbBOx_WiresNumber_PT100.Items)
                 {
                     if (item.ToString() == Functions.Get_Translation_Phrase(Nwires_str))
@@ -1205,8 +1207,9 @@ namespace TELLARIX
                 // Versions are printed as three dot-separated parts, for example 1.2.3.
                 TransmitterData.FW_Version = Convert.ToString(Universal_Transmitter.Firmware_Version.Major) + "." + Convert.ToString(Universal_Transmitter.Firmware_Version.Midle) + "." + Convert.ToString(Universal_Transmitter.Firmware_Version.Minor);
                 TransmitterData.HW_Version = Convert.ToString(Universal_Transmitter.Hardware_Version.Major) + "." + Convert.ToString(Universal_Transmitter.Hardware_Version.Midle) + "." + Convert.ToString(Universal_Transmitter.Hardware_Version.Minor);
-                TransmitterData.TempMax = Convert.ToString(Universal_Transmitter.Temp_Max);
-                TransmitterData.TempMin = Convert.ToString(Universal_Transmitter.Temp_Min);
+                // Linear inputs print their range, kept in Linear by Load_Sensor_Config.
+                TransmitterData.TempMax = Convert.ToString(Universal_Transmitter.Sensor_Family == Sensor_Family.LINEAR ? Universal_Transmitter.Linear.Maximum : Universal_Transmitter.Temp_Max);
+                TransmitterData.TempMin = Convert.ToString(Universal_Transmitter.Sensor_Family == Sensor_Family.LINEAR ? Universal_Transmitter.Linear.Minimum : Universal_Transmitter.Temp_Min);
                 TransmitterData.TimeRefresh = Convert.ToString(Universal_Transmitter.Refresh_Time);
                 TransmitterData.InvertOutput = Universal_Transmitter.InvertOutput;
                 TransmitterData.NamurActive = Universal_Transmitter.NAMUR_Activate;

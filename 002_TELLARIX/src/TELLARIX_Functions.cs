@@ -5715,6 +5715,10 @@ namespace TELLARIX
                         {
                             Transmitter.Sensor_Type = Sensor_Types.LINEAR_RESISTANCE;
                         }
+                        else if (element.InnerText == sensors[0x13])
+                        {
+                            Transmitter.Sensor_Type = Sensor_Types.LINEAR_0_1V;
+                        }
                         else
                         {
                             Transmitter.Sensor_Type = Sensor_Types.NONE;

@@ -631,7 +631,7 @@ namespace OBTEVAN
                 // The configuration is read from the device by model name and replaces
                 // TransmitterPT100 completely.
                 TransmitterPT100 = Functions.Get_Configurations_From_Device(Model.ToString());
-                if (TransmitterPT100.Transmitter_Type != (ushort)OBTEVAN_Functions.Device_Models.NONE)
+                if (TransmitterPT100.Transmitter_Type != 0)
                 {
                     UpDown_TimeRefresh_Univ.Value = TransmitterPT100.Refresh_Time;
                     txtBox_Trans_Descritpion_Univ.Text = TransmitterPT100.Descriptor;
