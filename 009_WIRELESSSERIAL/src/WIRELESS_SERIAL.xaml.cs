@@ -28,6 +28,8 @@ namespace WIRELESS_SERIAL
         private int[] Baudrates = { 4800, 9600, 14400, 19200, 38400, 57600, 115200 };
         private System.IO.Ports.Parity[] Parities = { System.IO.Ports.Parity.None, System.IO.Ports.Parity.Even, System.IO.Ports.Parity.Odd };
         private System.IO.Ports.StopBits[] Stop_Bits = { System.IO.Ports.StopBits.One, System.IO.Ports.StopBits.Two };
+        // Rates to connect with: the settings file's 1200 and the rates the radio can be set to.
+        private int[] PortBaudrates = { 1200, 4800, 9600, 14400, 19200, 38400, 57600, 115200 };
 
         // Language key of the text shown in the status line, so a language change can relabel it.
         private string str_PgBar = "NOT_CONNECTED";
@@ -45,12 +47,16 @@ namespace WIRELESS_SERIAL
 
             foreach (int baud in Baudrates)
                 cmbBox_Baudrate.Items.Add(baud.ToString());
+            foreach (int baud in PortBaudrates)
+                cmbBox_PortBaudrate.Items.Add(baud.ToString());
             foreach (System.IO.Ports.Parity parity in Parities)
+            {
                 cmbBox_Parity.Items.Add(parity.ToString());
+                cmbBox_PortParity.Items.Add(parity.ToString());
+            }
             cmbBox_StopBits.Items.Add("1");
             cmbBox_StopBits.Items.Add("2");
-            // 9600 is the code the device gets for a baud rate it cannot encode; it is also the
-            // first guess used to enter configuration mode.
+            // 9600 is the code the device gets for a baud rate it cannot encode.
             cmbBox_Baudrate.SelectedIndex = 1;
             cmbBox_Parity.SelectedIndex = 0;
             cmbBox_StopBits.SelectedIndex = 0;
@@ -272,14 +278,13 @@ namespace WIRELESS_SERIAL
         }
 
         /// <summary>
-        /// Puts the device in configuration mode on the saved serial port, with the baud rate and
-        /// parity shown in the serial interface group (the device's own serial settings).
+        /// Puts the device in configuration mode with the port, baud rate and parity of the
+        /// connection group. The serial interface group is only what Write sends.
         /// </summary>
         private bool Enter_Configuration()
         {
-            string portName = new My_Serial_Port_conf().Read_Settings_File().Name;
-            string parity = Parities[cmbBox_Parity.SelectedIndex].ToString().ToUpper();
-            if (Functions.Enter_Configuration_Mode(portName, Baudrates[cmbBox_Baudrate.SelectedIndex], parity))
+            if (cmbBox_PortName.SelectedItem != null
+                && Functions.Enter_Configuration_Mode(cmbBox_PortName.SelectedItem.ToString(), Convert.ToInt32(cmbBox_PortBaudrate.SelectedItem), cmbBox_PortParity.SelectedItem.ToString()))
             {
                 Show_Progress("CONNECTED_IN_CONFIGURATION");
                 return true;
@@ -345,7 +350,31 @@ namespace WIRELESS_SERIAL
             if (this.Visibility == Visibility.Visible)
             {
                 Functions.Copy_Serial_Settings();
+                // The connection starts from the saved port and the settings file's baud rate
+                // and parity, which Copy_Serial_Settings has just copied there.
+                My_Serial_Port_conf.Serial_Settings s = new My_Serial_Port_conf().Read_Settings_File();
+                Refresh_Ports(s.Name);
+                cmbBox_PortBaudrate.SelectedItem = s.Baudrate.ToString();
+                cmbBox_PortParity.SelectedItem = Enum.Parse(typeof(System.IO.Ports.Parity), s.Parity, true).ToString();
             }
+        }
+
+        private void btn_RefreshPorts_Click(object sender, RoutedEventArgs e)
+        {
+            Refresh_Ports(cmbBox_PortName.SelectedItem);
+        }
+
+        /// <summary>
+        /// Lists the serial ports, selecting the given one, or the first when it is not there.
+        /// </summary>
+        private void Refresh_Ports(object selected)
+        {
+            cmbBox_PortName.Items.Clear();
+            foreach (string port in System.IO.Ports.SerialPort.GetPortNames())
+                cmbBox_PortName.Items.Add(port);
+            cmbBox_PortName.SelectedItem = selected;
+            if (cmbBox_PortName.SelectedIndex < 0 && cmbBox_PortName.Items.Count > 0)
+                cmbBox_PortName.SelectedIndex = 0;
         }
         #endregion
 
@@ -370,6 +399,11 @@ namespace WIRELESS_SERIAL
             lbl_Baudrate.Content = Functions.Get_Translation_Phrase("BAUDRATE");
             lbl_Parity.Content = Functions.Get_Translation_Phrase("PARITY");
             lbl_StopBits.Content = Functions.Get_Translation_Phrase("STOP_BITS");
+            grpBox_Connection.Header = Functions.Get_Translation_Phrase("SERIAL_CONFIG");
+            lbl_PortName.Content = Functions.Get_Translation_Phrase("SERIAL_PORT_NAME");
+            lbl_PortBaudrate.Content = Functions.Get_Translation_Phrase("BAUDRATE");
+            lbl_PortParity.Content = Functions.Get_Translation_Phrase("PARITY");
+            btn_RefreshPorts.Content = Functions.Get_Translation_Phrase("REFRESH_SERIAL_PORTS");
             grpBox_Profile.Header = Functions.Get_Translation_Phrase("DEVICE_PROFILE");
             lbl_Status.Content = Functions.Get_Translation_Phrase(str_PgBar);
 
