@@ -70,6 +70,23 @@ namespace Configurator.Tests
         }
 
         [Fact]
+        public void Sniffer_WhatTheRadioHears_ComesBackFromListen()
+        {
+            using (var device = DeviceStandIn.Start("wireless", "--model=0x08", "--heard=3A0A010045"))
+            {
+                var plus = new PLUS_Functions();
+                using (SerialPump.Start(plus))
+                {
+                    Assert.True(plus.setSnifferMode(true));
+                    // The first call opens the port; the ACK that came before is not sniffed traffic.
+                    Assert.Equal("", plus.listenSnifferMode());
+                    System.Threading.Thread.Sleep(1000);
+                    Assert.Equal("\x3A\x0A\x01\x00\x45", plus.listenSnifferMode());
+                }
+            }
+        }
+
+        [Fact]
         public void Refusals_ChannelOutOfBand_AndNoDevice_AreFailures()
         {
             PLUS_Functions plus;

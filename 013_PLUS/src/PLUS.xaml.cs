@@ -41,11 +41,14 @@ namespace PLUS
         // Limits of the communication period, in seconds
         private const int REFRESH_TIME_MIN = 1;
         private const int REFRESH_TIME_MAX = 43200;
+        // Polls what the sniffer receives while it is on
+        private System.Windows.Forms.Timer tmrSniffer = new System.Windows.Forms.Timer() { Interval = 500 };
 
         // Creates a new instance for the given model and shows the product image
         public PLUS(Device_Models workingModel)
         {
             WorkingModel = workingModel;
+            tmrSniffer.Tick += new EventHandler(tmrSniffer_Tick);
 
             // The folder of the running process is used as the root for all image paths.
             appPath = System.IO.Path.GetDirectoryName(System.Diagnostics.Process.GetCurrentProcess().MainModule.FileName);
@@ -449,17 +452,20 @@ namespace PLUS
             return new ComboBox[] { cmbAnalog1, cmbAnalog2, cmbAnalog3, cmbAnalog4 };
         }
 
-        // Analog input modes (inputs 0 to 3) and the power warm-up time
+        // Analog input modes and present values (inputs 0 to 3) and the power warm-up time
         private bool Read_Analog()
         {
             bool ok = true;
             ComboBox[] combos = Analog_Combos();
+            string values = "";
             for (int i = 0; i < Analog_Inputs(); i++)
             {
                 int mode = Functions.getAnalogInputMode((uint)i);
                 ok &= mode >= 0;
                 Select(combos[i], mode);
+                values += (i > 0 ? " | " : "") + Functions.getAnalogInputValue((uint)i);
             }
+            txtAnalogValues.Text = values;
             ushort[] warmUp = Functions.getAnalogInputPowerWarmUpTime(0);
             if (warmUp != null) txtWarmUp.Text = warmUp[1].ToString();
             return ok && warmUp != null;
@@ -479,15 +485,17 @@ namespace PLUS
             return ok;
         }
 
-        // Communication trigger, lost-connection output and remote switch
+        // Communication trigger and trigger input state, lost-connection output and remote switch
         private bool Read_Outputs()
         {
             uint trigger = Functions.getTriggerSettings(0);
+            int triggerState = Functions.getTriggerInputState();
             ushort[] lost = Functions.getLostConnectionSetting(0);
             ushort[] remote = Functions.getRemoteSwitchSetting(0);
             ushort[] status = Functions.getRemoteSwitchCurrentStatus(0);
             // 4 and 5 are getTriggerSettings' failures.
             Select(cmbTrigger, (int)trigger);
+            if (triggerState >= 0) txtTriggerInput.Text = triggerState.ToString();
             if (lost != null)
             {
                 txtCycles.Text = lost[0].ToString();
@@ -501,7 +509,7 @@ namespace PLUS
             }
             if (status != null)
                 txtRemoteActual.Text = Functions.Get_Translation_Phrase(status[1] != 0 ? "ON" : "OFF");
-            return trigger < 4 && lost != null && remote != null && status != null;
+            return trigger < 4 && triggerState >= 0 && lost != null && remote != null && status != null;
         }
 
         private bool Write_Outputs(List<string> results)
@@ -636,7 +644,10 @@ namespace PLUS
         private void btn_Sniffer_Start_Click(object sender, RoutedEventArgs e)
         {
             if (Functions.setSnifferMode(true))
+            {
                 txtSniffer.Text = Functions.Get_Translation_Phrase("SNIFFER_LISTENING") + Functions.listenSnifferMode();
+                tmrSniffer.Start();
+            }
             else
                 txtSniffer.Text = Functions.Get_Translation_Phrase("SNIFFER_ACTIVATION_FAIL");
         }
@@ -644,7 +655,17 @@ namespace PLUS
         private void btn_Sniffer_Stop_Click(object sender, RoutedEventArgs e)
         {
             if (Functions.setSnifferMode(false))
+            {
+                tmrSniffer.Stop();
                 txtSniffer.Text = "";
+            }
+        }
+
+        // Adds what the sniffer received since the last tick, as hex bytes
+        private void tmrSniffer_Tick(object sender, EventArgs e)
+        {
+            foreach (char c in Functions.listenSnifferMode())
+                txtSniffer.Text += " " + ((int)c).ToString("X2");
         }
 
         #endregion
@@ -825,10 +846,12 @@ namespace PLUS
                 Functions.Add_ToolTip(analogs[i], Functions.Get_Translation_Phrase("TOOLTIP_TRANSMITTER_ANALOG_INPUTS"));
             }
             lblWarmUp.Content = Functions.Get_Translation_Phrase("WARM_UP");
+            lblAnalogValues.Content = Functions.Get_Translation_Phrase("VALUE");
             Functions.Add_ToolTip(txtWarmUp, Functions.Get_Translation_Phrase("TOOLTIP_TRANSMITTER_WARM_UP_TIME"));
 
             grp_Outputs.Header = Functions.Get_Translation_Phrase("DIGITAL_OUTPUTS");
             lblTrigger.Content = Functions.Get_Translation_Phrase("EDGE_TRIGGER");
+            lblTriggerInput.Content = Functions.Get_Translation_Phrase("TRIGGER_INPUT");
             Fill_Translated(cmbTrigger, "DISABLED", "RISING_EDGE", "FALLING_EDGE", "BOTH");
             Functions.Add_ToolTip(cmbTrigger, Functions.Get_Translation_Phrase("TOOLTIP_TRANSMITTER_COMM_TRIGGER"));
             lblLostComm.Content = Functions.Get_Translation_Phrase("LOST_COMM_OUTPUT");

@@ -481,6 +481,8 @@ namespace PLUS
 
                 pg_status_connect_Node = doc.CreateElement("EXIT_CONFIG_FAIL");
                 pg_status_connect_Node.InnerText = "Exit from configuration mode fail. Please retry";   //Exit from configuration mode fail. Please retry
+                rootNode.AppendChild(pg_status_connect_Node);
+
                 pg_status_connect_Node = doc.CreateElement("EXIT_CONFIG_FAIL_MESSAGE");
                 // This text ends with a yes/no question, so it is meant for a dialog that offers a
                 // choice.

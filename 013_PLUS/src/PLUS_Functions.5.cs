@@ -1261,14 +1261,19 @@ namespace PLUS
             try
             {
                 // The port is opened at 115200 only when it is not already open. An open port
-                // keeps its current settings. The returned string is always empty.
+                // keeps its current settings. Returns what arrived since the last call, one char
+                // per byte; what came before the port was opened here (the reply to
+                // setSnifferMode) is dropped.
                 if (Serial_Port.IsOpen() == false)
                 {
                     My_Serial_Port.My_Serial_Port_conf.Serial_Settings my_settings = Serial_Port.Read_Settings_File();
                     my_settings.Baudrate = 115200;
                     Serial_Port.Reload_Serial_Configs(my_settings);
+                    message_received = "";
                     Serial_Port.Open();
                 }
+                msg = message_received;
+                message_received = "";
             }
             catch
             {

@@ -36,8 +36,8 @@ namespace PLUS
         //Serial Port
         My_Serial_Port_conf Serial_Port = new My_Serial_Port_conf();
         /// <summary>
-        /// Filled by the receive event and cleared before each send attempt. Each char holds one
-        /// received byte.
+        /// Filled by the receive event and cleared before each send attempt and by
+        /// listenSnifferMode. Each char holds one received byte.
         /// </summary>
         private string message_received;
 

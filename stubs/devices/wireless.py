@@ -13,10 +13,13 @@ cannot hold is refused with 3A FE.
     python3 wireless.py [--state FILE] [--key=value ...]      e.g. --model=915 --channel=7
 
 A PLUS device is a model given by its code (--model=0x08 is a PLUS gateway).
+With its sniffer on, the radio relays to the port what it hears on its channel (--heard=HEX).
 
 To add a protocol's commands, decorate a method of a subclass with @command(code) (see below).
 """
+import os
 import struct
+import threading
 
 from standin import Device, main
 
@@ -29,6 +32,8 @@ BAUD_CODES = {4800: 1, 9600: 2, 14400: 3, 19200: 4, 38400: 5, 57600: 6, 115200: 
 PARITY_CODES = {"none": 1, "even": 2, "odd": 3}
 STOP_CODES = {1: 1, 2: 2}
 RF_FIELDS = {0x00: "channel", 0x01: "power", 0x02: "data_rate"}
+# What the radio hears comes this long after its sniffer is turned on, once the ACK is read.
+RELAY_AFTER = 0.5
 
 
 def chk16(data):
@@ -77,6 +82,7 @@ class Wireless(Device):
         modbus_address=1,
         analog_modes=bytes(4),              # one mode byte per analog input: 0 off, 1 current, 2 voltage
         sniffer=0,
+        heard=b"",                          # frames sent on the channel by other radios
     )
 
     def __init__(self, argv):
@@ -86,6 +92,16 @@ class Wireless(Device):
             for attr in vars(klass).values():
                 for code in getattr(attr, "codes", ()):
                     self.handlers[code] = attr
+
+    def run(self):
+        # The sniffer sends unasked, so the radio keeps the end of the line the base opens.
+        openpty = os.openpty
+
+        def keep():
+            self.line = openpty()
+            return self.line
+        os.openpty = keep
+        super().run()
 
     def take_frame(self, buf, idle):
         if buf[0] != START:
@@ -259,7 +275,13 @@ class Wireless(Device):
     @command(0x32)
     def set_sniffer_mode(self, cmd, payload):
         self.state["sniffer"] = payload[0]
+        if payload[0]:
+            threading.Timer(RELAY_AFTER, self.relay).start()
         return frame(ACK)
+
+    def relay(self):
+        if self.state["sniffer"]:
+            os.write(self.line[0], self.state["heard"])
 
 
 if __name__ == "__main__":
