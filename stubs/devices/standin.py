@@ -107,6 +107,7 @@ class Device:
 
     def run(self):
         master, slave = os.openpty()
+        self.master = master  # for a device that also sends unasked
         # Raw, no echo: the line carries bytes, as a serial cable does. The stand-in keeps the
         # program's end open too, so the line survives the program closing and reopening it.
         tty.setraw(slave)

@@ -93,16 +93,6 @@ class Wireless(Device):
                 for code in getattr(attr, "codes", ()):
                     self.handlers[code] = attr
 
-    def run(self):
-        # The sniffer sends unasked, so the radio keeps the end of the line the base opens.
-        openpty = os.openpty
-
-        def keep():
-            self.line = openpty()
-            return self.line
-        os.openpty = keep
-        super().run()
-
     def take_frame(self, buf, idle):
         if buf[0] != START:
             return None, buf[1:]
@@ -281,7 +271,7 @@ class Wireless(Device):
 
     def relay(self):
         if self.state["sniffer"]:
-            os.write(self.line[0], self.state["heard"])
+            os.write(self.master, self.state["heard"])
 
 
 if __name__ == "__main__":
