@@ -58,11 +58,30 @@ namespace Configurator.Tests
             }
         }
 
+        [Fact]
+        public void CurrentOffset_IsMicroamperes_ReadAndSent()
+        {
+            // The frame holds tenths of mA: 5 is 0.5 mA.
+            using (var device = DeviceStandIn.Start("transmitter", Model, "--descriptor=A", "--current-offset=5"))
+            {
+                var fn = new Fn();
+                using (SerialPump.Start(fn))
+                {
+                    var t = fn.Get_Configurations_From_Device("THT202");
+                    Assert.Equal(500, t.currentOffset);
+                    t.currentOffset = -300;
+                    Assert.True(fn.ValidateConfigurations(t));
+                    Assert.Equal(Func_Return.NO_ERROR, fn.Send_Configuration_to_Device(t));
+                }
+                Assert.Equal("-3", device.State()["current_offset"]);
+            }
+        }
+
         [Theory]
         [InlineData(Sensor_Types.THERMOCOUPLE_K, 0, 1400, 0, 0)]   // above the sensor's 1372
         [InlineData(Sensor_Types.PT100_3W, -250, 100, 0, 0)]       // below the sensor's -200
         [InlineData(Sensor_Types.PT100_3W, 100, 100, 0, 0)]        // empty range
-        [InlineData(Sensor_Types.PT100_3W, 0, 100, 5, 0)]          // offset beyond its limits
+        [InlineData(Sensor_Types.PT100_3W, 0, 100, 1500, 0)]       // offset beyond its ±1000 µA
         [InlineData(Sensor_Types.PT100_3W, 0, 100, 0, 2)]          // no such error signal
         public void ValidateConfigurations_RefusesWhatIsOutOfLimits(Sensor_Types type, short min, short max, short offset, byte error)
         {

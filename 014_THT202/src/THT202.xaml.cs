@@ -200,8 +200,8 @@ namespace THT202
                 // narrowed again by the ValueChanged handlers as soon as either value changes.
                 UpDown_Temp_Max.Minimum = UpDown_Temp_Min.Minimum = temp_limits.Minimum;
                 UpDown_Temp_Max.Maximum = UpDown_Temp_Min.Maximum = temp_limits.Maximum;
-                UpDown_CurrOffset.Maximum = (int)Offset_Current_Limits.offset_max;
-                UpDown_CurrOffset.Minimum = (int)Offset_Current_Limits.offset_min;
+                UpDown_CurrOffset.Maximum = Offset_Current_Limits.offset_max;
+                UpDown_CurrOffset.Minimum = Offset_Current_Limits.offset_min;
 
                 // The limits just loaded may be narrower than the previous sensor's, so an
                 // out-of-range value is pulled back to the new edge. For example, a minimum of

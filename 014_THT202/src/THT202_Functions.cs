@@ -7,7 +7,7 @@ namespace THT202
     /// <summary>
     /// THT202's view of TELLARIX_Functions: settings file, languages, commands, frames and the
     /// serial port are the base's. This class only turns the base's configuration frame into the
-    /// THT202 data model (camelCase Univ_Trans_001, THT202's enums) and back.
+    /// THT202 data model (camelCase Univ_Trans_001, THT202's enums, the offset in µA) and back.
     /// </summary>
     public class THT202_Functions : TELLARIX_Functions
     {
@@ -38,13 +38,20 @@ namespace THT202
             public Sensor_Family sensorFamily;
             public Int16 tempMax;
             public Int16 tempMin;
-            // Signed offset byte of the frame.
+            // Offset in µA, as the page shows it; the frame's signed byte is in tenths of mA (1 = 100 µA).
             public Int16 currentOffset;
             // 0: downscale error signal (3.2 mA), 1: upscale (21.0 mA), the page's combo order.
             public byte namurErroSignal;
             public UInt32 serialNumber;
             public Version_struct firmwareVersion;
             public Version_struct hardwareVersion;
+        }
+
+        // The offset limits in µA, the page's spinner unit.
+        public new struct Offset_Current_struct
+        {
+            public int offset_max;
+            public int offset_min;
         }
 
         public new struct Device_Info_struct
@@ -79,6 +86,18 @@ namespace THT202
         }
 
         /// <summary>
+        /// The base's offset limits (mA) in µA.
+        /// </summary>
+        public new Offset_Current_struct Get_Offset_Limits()
+        {
+            TELLARIX_Functions.Offset_Current_struct limits = base.Get_Offset_Limits();
+            Offset_Current_struct offset = new Offset_Current_struct();
+            offset.offset_max = (int)(limits.offset_max * 1000);
+            offset.offset_min = (int)(limits.offset_min * 1000);
+            return offset;
+        }
+
+        /// <summary>
         /// Reads the configuration frame through the base and keeps the THT202 fields. A device
         /// that does not answer gives Transmitter_Type NOT_BRIVIREL.
         /// </summary>
@@ -93,7 +112,7 @@ namespace THT202
             transmitter.sensorType = Type_From_Frame(frame.Sensor_Type, frame.RTD.Wires_Number);
             transmitter.tempMax = frame.Temp_Max;
             transmitter.tempMin = frame.Temp_Min;
-            transmitter.currentOffset = frame.Current_Offset;
+            transmitter.currentOffset = (Int16)(frame.Current_Offset * 100);
             // Only an upscale current set alone means upscale.
             transmitter.namurErroSignal = (byte)((frame.Curr_Out_Lower_Error == 0 && frame.Curr_Out_Upper_Error != 0) ? 1 : 0);
             transmitter.serialNumber = frame.Serial_Number;
@@ -125,7 +144,7 @@ namespace THT202
                 frame.RTD.Wires_Number = wires;
             frame.Temp_Max = Transmitter.tempMax;
             frame.Temp_Min = Transmitter.tempMin;
-            frame.Current_Offset = (sbyte)Transmitter.currentOffset;
+            frame.Current_Offset = (sbyte)(Transmitter.currentOffset / 100);
             // The chosen error current is set and the other cleared.
             frame.Curr_Out_Lower_Error = (byte)(Transmitter.namurErroSignal == 0 ? ERROR_SIGNAL_CURRENT[0] : 0);
             frame.Curr_Out_Upper_Error = (byte)(Transmitter.namurErroSignal == 0 ? 0 : ERROR_SIGNAL_CURRENT[1]);
