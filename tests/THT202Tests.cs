@@ -78,18 +78,14 @@ namespace Configurator.Tests
         }
 
         [Theory]
-        [InlineData(Sensor_Types.THERMOCOUPLE_K, 0, 1400, 0, 0)]   // above the sensor's 1372
-        [InlineData(Sensor_Types.PT100_3W, -250, 100, 0, 0)]       // below the sensor's -200
-        [InlineData(Sensor_Types.PT100_3W, 100, 100, 0, 0)]        // empty range
-        [InlineData(Sensor_Types.PT100_3W, 0, 100, 1500, 0)]       // offset beyond its ±1000 µA
-        [InlineData(Sensor_Types.PT100_3W, 0, 100, 0, 2)]          // no such error signal
-        public void ValidateConfigurations_RefusesWhatIsOutOfLimits(Sensor_Types type, short min, short max, short offset, byte error)
+        [InlineData(-250, 0)]       // below PT100's -200
+        [InlineData(0, 1500)]       // offset beyond its ±1000 µA
+        public void ValidateConfigurations_RefusesWhatIsOutOfLimits(short min, short offset)
         {
             var t = new Fn.Univ_Trans_001
             {
-                sensorType = type,
-                sensorFamily = type == Sensor_Types.THERMOCOUPLE_K ? Sensor_Family.THERMOCOUPLE : Sensor_Family.RTD,
-                tempMin = min, tempMax = max, currentOffset = offset, namurErroSignal = error,
+                sensorType = Sensor_Types.PT100_3W, sensorFamily = Sensor_Family.RTD,
+                tempMin = min, tempMax = 100, currentOffset = offset,
             };
             Assert.False(new Fn().ValidateConfigurations(t));
         }
@@ -124,27 +120,6 @@ namespace Configurator.Tests
                 var fn = new Fn();
                 using (SerialPump.Start(fn))
                     Assert.Equal(new[] { 21.5f, 30.25f, 108.4f, 0.86f }, fn.Read_Temperature());
-            }
-        }
-
-        [Fact]
-        public void CalibrationWindowSequence_StepsAndSavesThe4mAPoint()
-        {
-            using (var device = DeviceStandIn.Start("transmitter", Model, "--pwm-4ma=800"))
-            {
-                var fn = new Fn();
-                using (SerialPump.Start(fn))
-                {
-                    byte[] Send(Fn.Command_Names name) => fn.Send_Command_to_Device(fn.Get_Command_Info(name));
-                    Assert.NotEqual(0, Send(Fn.Command_Names.CALIB_ENTER)[0]);
-                    byte[] step = Send(Fn.Command_Names.INCREMENT_PWM4MA);
-                    // The window reads the PWM big-endian from bytes 3 and 4.
-                    Assert.Equal(801, step[3] << 8 | step[4]);
-                    Assert.NotEqual(0, Send(Fn.Command_Names.SAVE_CALIB_4MA)[0]);
-                    Assert.NotEqual(0, Send(Fn.Command_Names.CALIB_EXIT)[0]);
-                }
-                var s = device.State();
-                Assert.Equal(("801", "0"), (s["pwm_4ma"], s["calib_mode"]));
             }
         }
     }

@@ -153,6 +153,32 @@ namespace THT202
         }
 
         /// <summary>
+        /// The base's translations (THU1102's language files) and the names THT202 adds: an RTD
+        /// type shows as its probe (PT100_3W as PT100), LOAD_DEFAULT_FAIL as the communication
+        /// error the base's toolbar shows for the same failure.
+        /// </summary>
+        public new string Get_Translation_Phrase(string word2Translate)
+        {
+            TELLARIX.Number_Wires wires;
+            if (word2Translate == "LOAD_DEFAULT_FAIL")
+                word2Translate = "COMUNICATION_ERROR";
+            else if (Enum.IsDefined(typeof(Sensor_Types), word2Translate))
+                word2Translate = Probe_Name((Sensor_Types)Enum.Parse(typeof(Sensor_Types), word2Translate), out wires);
+            return base.Get_Translation_Phrase(word2Translate);
+        }
+
+        /// <summary>
+        /// The shown names of the probes THT202 knows (no linear inputs). PT1000 comes before
+        /// PT100: the page selects the first probe whose name the device's type contains.
+        /// </summary>
+        public new string[] Get_Sensor_Probes()
+        {
+            string[] probes = { "PT1000", "PT500", "PT100", "THERMOCOUPLE_J", "THERMOCOUPLE_K", "THERMOCOUPLE_S",
+                "THERMOCOUPLE_R", "THERMOCOUPLE_N", "THERMOCOUPLE_B", "THERMOCOUPLE_E", "THERMOCOUPLE_T" };
+            return Array.ConvertAll(probes, base.Get_Translation_Phrase);
+        }
+
+        /// <summary>
         /// True when the range lies within the sensor's temperature limits, the offset within the
         /// offset limits, and the error signal is one of the two currents, within its error limits
         /// and outside the output current range.
