@@ -130,6 +130,10 @@ namespace Configurator.Tests
             };
             saved.RTD.Wires_Number = Number_Wires.THREE_WIRES;
             saved.RTD.Resistance_Comp = 1.5f;
+            // The page keeps a linear type's range in Linear; Temp_Max/Temp_Min then hold the frame's.
+            saved.Sensor_Family = Sensor_Family.LINEAR;
+            saved.Linear.Maximum = 800;
+            saved.Linear.Minimum = -100;
             string path = Path.Combine(Path.GetTempPath(), "tellarix_config.xml");
             Assert.Equal(Func_Return.FILE_SAVED, functions.Save_Configuration(saved, path, Device_Models.THT201));
 
@@ -139,7 +143,9 @@ namespace Configurator.Tests
 
             Assert.Equal(Func_Return.FILE_OPENED, functions.Open_Configuration(ref opened, path, Device_Models.THT201));
             Assert.Equal(saved.RTD.Resistance_Comp, opened.Linear.Cable_Resistance);
+            Assert.Equal((800f, -100f), (opened.Linear.Maximum, opened.Linear.Minimum));
             opened.Linear = saved.Linear;
+            (saved.Temp_Max, saved.Temp_Min, saved.Sensor_Family) = (800, -100, opened.Sensor_Family);
             Assert.Equal(saved, opened);
         }
     }

@@ -5529,11 +5529,11 @@ namespace TELLARIX
                 }
 
                 childnode = xmldoc.CreateElement("TEMPMAX");
-                childnode.InnerText = Transmitter.Temp_Max.ToString();
+                childnode.InnerText = (Transmitter.Sensor_Family == Sensor_Family.LINEAR ? Transmitter.Linear.Maximum : Transmitter.Temp_Max).ToString();
                 rootnode.AppendChild(childnode);
 
                 childnode = xmldoc.CreateElement("TEMPMIN");
-                childnode.InnerText = Transmitter.Temp_Min.ToString();
+                childnode.InnerText = (Transmitter.Sensor_Family == Sensor_Family.LINEAR ? Transmitter.Linear.Minimum : Transmitter.Temp_Min).ToString();
                 rootnode.AppendChild(childnode);
 
                 childnode = xmldoc.CreateElement("CURRMIN");
@@ -5757,10 +5757,12 @@ namespace TELLARIX
                     if (element.Name == "TEMPMAX")
                     {
                         Transmitter.Temp_Max = Convert.ToInt16(element.InnerText);
+                        Transmitter.Linear.Maximum = Transmitter.Temp_Max;
                     }
                     if (element.Name == "TEMPMIN")
                     {
                         Transmitter.Temp_Min = Convert.ToInt16(element.InnerText);
+                        Transmitter.Linear.Minimum = Transmitter.Temp_Min;
                     }
                     if (element.Name == "CURRMIN")
                     {

@@ -184,6 +184,7 @@ namespace PLUS
                         return;
                     }
                     Connected = false;
+                    tmrSniffer.Stop();
                     DeviceModel = PLUS_Models.UNKNOW_MODEL;
                     txtModel.Text = "";
                     Show_Groups();
