@@ -412,7 +412,6 @@ namespace THM501
             tmrModbus.Stop();
             tmrModbus.Interval = (int)updownRefreshTime.Value;
 
-            tmrModbus.Start();
 
             // In normal mode, each tick rebuilds the list of nodes to poll: every address with
             // logging on, plus the selected node. It then lets tmrNode read them one at a time.
@@ -463,6 +462,12 @@ namespace THM501
                 }
             }
 
+            // The timer restarts only after this tick's work, so a dialog shown during it does not
+            // let another tick run.
+            if (bConnectionActive == true)
+            {
+                tmrModbus.Start();
+            }
         }
 
         private void tmrNode_Tick(object sender, EventArgs e)
@@ -511,9 +516,8 @@ namespace THM501
             Functions.LoadImageFromFile2ImageControl(imgConnect, appPath + IconsPath + disconnectedFramedIcon, (int)imgConnect.Width, (int)imgConnect.Height);
             imgSavingData.Visibility = Visibility.Hidden;
 
-            // port_modbus is null until the first Modbus call, so this is only reached after at
-            // least one read or write.
-            if (port_modbus.IsOpen)
+            // port_modbus is null until the first Modbus call.
+            if (port_modbus != null && port_modbus.IsOpen)
             {
                 port_modbus.Close();
             }
@@ -658,7 +662,9 @@ namespace THM501
             imgWrite.Opacity = 1;
             /** OBTAIN INFORMATION FROM USER INTERFACE; Prepare all registers to be written to the device**/
             ushort[] registers = new ushort[Num_words_PerNode];
-            string portName = (String)cmbPortName.SelectedItem.ToString();					// serial port
+            string portName = "COM1";
+            if (cmbPortName.SelectedItem != null)
+                portName = (String)cmbPortName.SelectedItem.ToString();					// serial port
             bool error = false;													// a flag which turns into true when any modbus error is detected
             int baudRate = Convert.ToInt32(cmbBaudRate.SelectedItem.ToString()); 								// baud rate
             tmrModbus.Interval = (int)(updownRefreshTime.Value);	// the reference for the response-time and refresh-frequency calcultaions
@@ -998,10 +1004,9 @@ namespace THM501
             }
             catch // unable to write to slave
             {
-                // An exception returns straight away. bWritingRegisters stays true and polling is
-                // not restarted. Any read that waits on that flag would then spin.
+                // An exception is reported below, where the busy flag is cleared and polling
+                // resumes.
                 error = true;
-                return false;
             }
             if (error == false)	// writing is successful
             {
@@ -1012,10 +1017,14 @@ namespace THM501
             {
                 lblStatus.Content = Functions.Get_Translation_Phrase("STATUS") + Functions.Get_Translation_Phrase("WRITINGERROR");
                 lblStatus.Foreground = System.Windows.Media.Brushes.Red;
+                bWritingRegisters = false;
+                if (bConnectionActive == true)
+                {
+                    tmrModbus.Start();
+                }
                 return false;
             }
-            // Polling only resumes after a successful write. It resumes only if the connection was
-            // active before the write.
+            // Polling resumes only if the connection was active before the write.
             bWritingRegisters = false;
             if (bConnectionActive == true)
             {
@@ -1457,10 +1466,9 @@ namespace THM501
             try
             {
                 //Configurar novo... Faz load de uma nova configuração 
-                this.FilePath = filePath;                // Get the path to XML
                 // This overload skips the dialog and the unsaved-changes prompt. The caller
                 // supplies the path and display name.
-                Func_Return ret = Functions.Open_Configuration(ref Transmitter_conf, ref modbus_conf, FilePath, WorkingModel);
+                Func_Return ret = Functions.Open_Configuration(ref Transmitter_conf, ref modbus_conf, filePath, WorkingModel);
 
                 if (ret == Func_Return.MODEL_NOT_SUPPORTED)
                 {
@@ -1473,6 +1481,7 @@ namespace THM501
                     return ret;
                 }
 
+                this.FilePath = filePath;                // Get the path to XML
                 FileOpen = true;
                 this.FileName = fileName;
 
@@ -1592,8 +1601,7 @@ namespace THM501
 
                 if (ofd.ShowDialog().Value == true)
                 {
-                    FilePath = ofd.FileName;
-                    Func_Return ret = Functions.Open_Configuration(ref Transmitter_conf, ref modbus_conf, FilePath, WorkingModel);
+                    Func_Return ret = Functions.Open_Configuration(ref Transmitter_conf, ref modbus_conf, ofd.FileName, WorkingModel);
 
                     if (ret == Func_Return.MODEL_NOT_SUPPORTED)
                     {
@@ -1606,6 +1614,7 @@ namespace THM501
                         return ret;
                     }
 
+                    FilePath = ofd.FileName;
                     FileOpen = true;
                     FileName = ofd.SafeFileName;                // Extract just the file name
 
@@ -1736,8 +1745,19 @@ namespace THM501
         /// </summary>
         public Func_Return SaveAs_Configuration()
         {
+            bool fileOpenBackup = FileOpen;
+            string filePathBackup = FilePath;
+            string fileNameBackup = FileName;
             FileOpen = false;
-            return SaveFunction();
+            Func_Return ret = SaveFunction();
+            if (ret != Func_Return.FILE_SAVED)
+            {
+                // The previous file binding is kept when the save does not complete.
+                FileOpen = fileOpenBackup;
+                FilePath = filePathBackup;
+                FileName = fileNameBackup;
+            }
+            return ret;
         }
 
         private Func_Return SaveFunction()
@@ -2057,6 +2077,9 @@ namespace THM501
                 catch (Exception ex) // modbus error
                 {
                     sendErrorHappened = true;
+                    // The read size falls back to the smallest block, so the next read can detect
+                    // the firmware again.
+                    Num_words_PerNode = NUM_WORDS_PER_NODE_v100;
                     if (ex is TimeoutException)
                         lblStatus.Content = Functions.Get_Translation_Phrase("TIMEOUT");
                     else if (ex is NotImplementedException)
@@ -2222,10 +2245,9 @@ namespace THM501
                         txtTemperature.Text = result.ToString("F2", CultureInfo.CurrentCulture);             // Evita a actuliazação do lable quando o ciclo corre e o node selecionado não é o que alterou o valor.                        
                         
                     }                    
-                    // The logged temperature is the text box value. For a logged node that is not
-                    // the selected one, this is the selected node's last value, not this node's
-                    // reading.
-                    dataToBeSaved += txtTemperature.Text + ";";
+                    // The logged temperature is this node's own reading, in the same format as the
+                    // text box.
+                    dataToBeSaved += result.ToString("F2", CultureInfo.CurrentCulture) + ";";
                     txtTemperature_CD.Text = registers[OFFSET_EXTERNAL_TEMP].ToString();
                     txtTemperature_AB.Text = registers[OFFSET_EXTERNAL_TEMP+1].ToString();
 
