@@ -406,6 +406,7 @@ namespace WGW410_Modbus
         /// </summary>
         private void readModBusRegisters()
         {
+            if (cmbPortName.SelectedItem == null) return;
             String portName             = cmbPortName.SelectedItem.ToString();
             int BaudRate                = Convert.ToInt32(cmbBaudRate.SelectedItem.ToString());
             Parity par;
@@ -573,9 +574,8 @@ namespace WGW410_Modbus
 
                     }
                 
-                    // This logs the editable box text rather than the value just read, so it can
-                    // differ from the register while the user is editing it.
-                    if (bLoggingAnalogOut[outputsCounter]) { auxString += this.txtNumTentativasValue.Text+ ";"; }
+                    // This logs the value just read from this output's register.
+                    if (bLoggingAnalogOut[outputsCounter]) { auxString += outputNumAttempts.ToString()+ ";"; }
 
 
                     //Ouput State
@@ -803,7 +803,7 @@ namespace WGW410_Modbus
                     // The model word indexes nodeModels directly. The picture is reloaded only
                     // when the resulting name differs from the one shown last.
                     UInt16 modelNode = registers[OFFSET_NODE_MODEL_ADD];
-                    if (WorkingModel_Node_backup != nodeModels[modelNode])
+                    if (modelNode < nodeModels.Length && WorkingModel_Node_backup != nodeModels[modelNode])
                     {
                         WorkingModel_Node_backup = nodeModels[modelNode];
 
@@ -1129,6 +1129,7 @@ namespace WGW410_Modbus
 
 
             //Write Modbus Parameters
+            if (cmbPortName.SelectedItem == null) return;
             String portName = cmbPortName.SelectedItem.ToString();
             int BaudRate    = Convert.ToInt32(cmbBaudRate.SelectedItem.ToString());
             this.tmrModbus.Interval = refreshTimeModbus;
@@ -1282,6 +1283,7 @@ namespace WGW410_Modbus
         {
             bool bErro = false;
 
+            if (cmbPortName.SelectedItem == null) return;
             String portName = cmbPortName.SelectedItem.ToString();
             int BaudRate = Convert.ToInt32(cmbBaudRate.SelectedItem.ToString());
             this.tmrModbus.Interval = refreshTimeModbus;            
@@ -2094,6 +2096,7 @@ namespace WGW410_Modbus
         {
             bool bErro = false;
 
+            if (cmbPortName.SelectedItem == null) return;
             String portName = cmbPortName.SelectedItem.ToString();
             int BaudRate = Convert.ToInt32(cmbBaudRate.SelectedItem.ToString());
             this.tmrModbus.Interval = refreshTimeModbus;
