@@ -1833,11 +1833,11 @@ namespace WIRELESS_SERIAL
                     }
                     if (message_received.Length >= 2)
                     {
-                        // A second byte of 0xFE ends the wait at once and closes the port. The
-                        // answer still goes through the checksum check below.
+                        // A second byte of 0xFE ends the wait after 100 ms, so the rest of the
+                        // frame can arrive. The answer still goes through the checksum check below.
                         if (message_received[1]==0xfe)
                         {
-                            Serial_Port.Close();
+                            System.Threading.Thread.Sleep(100);  //100ms
                             break;
                         }
                         if (message_received.Length >= 3)
