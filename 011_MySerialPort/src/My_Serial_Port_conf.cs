@@ -79,6 +79,19 @@ namespace My_Serial_Port
             //LE O ARQUIVO DE CONFIGURAÇÃO DA SERIAL--
             Serial_Sett = Read_Settings_File();
 
+            //APLICA OS TIMEOUTS SALVOS--
+            try
+            {
+                SerialPort_t.ReadTimeout = Serial_Sett.ReadTimeout;
+                SerialPort_t.WriteTimeout = Serial_Sett.WriteTimeout;
+                num_ReadTimout.Value = Serial_Sett.ReadTimeout;
+                num_WriteTimout.Value = Serial_Sett.WriteTimeout;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Serial Port", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+
             //CONFIGURANDO O PORT NAME DA SERIAL--
            foreach (string s in SerialPort_Names)
             {
