@@ -32,6 +32,7 @@ namespace OBTEVAN
         private OBTEVAN_Functions.Univ_Trans_001 TransmitterPT100 = new OBTEVAN_Functions.Univ_Trans_001();
 
         public bool AdvancedOptions = false;
+        private bool CompileFailed = false;
 
         private string str_PgBar = "nada", ReportLayoutPath = "/images/PDF/Layouts/", ReportProdutcsPath = "/images/PDF/Products/",
                        ProdutcsPath = "/images/Products/", LayoutName = "Layout_THU_THP.jpg", appPath;
@@ -174,6 +175,7 @@ namespace OBTEVAN
                     {
                         lbl_Res_Comp_PT100.Visibility = txt_Res_Comp_PT100.Visibility = lbl_ohms_PT100.Visibility = btn_Measure_Res_PT100.Visibility = System.Windows.Visibility.Hidden;
                     }
+                    grid_PT_Sensor_Universal.Visibility = System.Windows.Visibility.Visible;
                     lbl_Wires_Number_PT100.Visibility = System.Windows.Visibility.Visible;
                     cmbBOx_WiresNumber_PT100.Visibility = System.Windows.Visibility.Visible;
                     lbl_Temp_Unit_3_PT100.Content = lbl_Temp_Unit_2_PT100.Content = lbl_Temp_Unit_1_PT100.Content = Functions.Get_Translation_Phrase("UNIT_DEGREES");
@@ -743,6 +745,7 @@ namespace OBTEVAN
         {
             try
             {
+                CompileFailed = false;
                 Transmitter.Descriptor = txtBox_Trans_Descritpion_Univ.Text;
                 Transmitter.Refresh_Time = (ushort)UpDown_TimeRefresh_Univ.Value;
 
@@ -755,6 +758,7 @@ namespace OBTEVAN
             }
             catch (System.Exception exception)
             {
+                CompileFailed = true;
                 System.Windows.MessageBox.Show(exception.Message, "Compiling Transmitter info", MessageBoxButton.OK, MessageBoxImage.Exclamation);
             }
         }
@@ -833,6 +837,7 @@ namespace OBTEVAN
             }
             catch (System.Exception exception)
             {
+                CompileFailed = true;
                 System.Windows.MessageBox.Show(exception.Message, "Loading Sensor config", MessageBoxButton.OK, MessageBoxImage.Exclamation);
             }
         }
@@ -857,9 +862,14 @@ namespace OBTEVAN
 
             btn_Get_Temp_PT.Focusable = true;
             Keyboard.Focus(btn_Get_Temp_PT);
-            // The controls are compiled into TransmitterPT100 before sending, so any conversion
-            // error is shown but the previous values are still sent.
+            // The controls are compiled into TransmitterPT100 before sending. A conversion
+            // error is shown and nothing is sent.
             Compile_Trasmitter_Info(ref TransmitterPT100);
+            if (CompileFailed)
+            {
+                SetControlActive();
+                return Func_Return.EXCEPTION;
+            }
             err = Functions.Send_Configuration_to_Device(TransmitterPT100);
 
             SetControlActive();
