@@ -76,6 +76,8 @@ namespace Configurator.Tests
             // The stand-in is gone with its pty: nothing answers.
             Assert.Equal(Ob.Device_Models.NONE, functions.Get_Device_Info().Model_String);
             Assert.Equal(65535, functions.Read_Temperature());
+            // With no answer to GET_DEVICE_INFO nothing is sent, and the write reports it.
+            Assert.Equal(Func_Return.COMM_ERROR, functions.Send_Configuration_to_Device(new Ob.Univ_Trans_001()));
         }
 
         private static string TempFile(string name)

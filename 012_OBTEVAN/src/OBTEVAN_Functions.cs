@@ -4060,7 +4060,7 @@ namespace OBTEVAN
                 /* Check that the device answers */
                 command = Get_Command_Info(Command_Names.GET_DEVICE_INFO);
                 // A GET_DEVICE_INFO exchange is done first. When it fails, nothing is sent and
-                // NO_ERROR is still returned.
+                // COMM_ERROR is returned.
                 byte[] answer = Send_Command_to_Device(command);
                 if (answer[0] != 0)
                 {
@@ -4297,6 +4297,10 @@ namespace OBTEVAN
                     {
                         Ret = Func_Return.COMM_ERROR;
                     }
+                }
+                else
+                {
+                    Ret = Func_Return.COMM_ERROR;
                 }
             }
             catch (Exception ex)
