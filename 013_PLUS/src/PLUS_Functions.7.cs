@@ -381,7 +381,7 @@ namespace PLUS
                 if (aux[1] == command.Command_bytes[1])
                 {
                     // The byte is in tenths of a volt, so 33 gives 3.3.
-                    voltage = aux[1];
+                    voltage = aux[2];
                     voltage = voltage / 10.0;
                 }
             }
