@@ -900,8 +900,9 @@ namespace THT202
                 Transmitter.currentOffset = Convert.ToInt16(this.UpDown_CurrOffset.Value);
                 Transmitter.tempMax = Convert.ToInt16(this.UpDown_Temp_Max.Value);
                 Transmitter.tempMin = Convert.ToInt16(this.UpDown_Temp_Min.Value);
-                // A SelectedIndex of -1 with no selection casts to 255 in this byte.
-                Transmitter.namurErroSignal = (byte)cmbNAMURCurrent.SelectedIndex;
+                // With no selection the struct keeps its earlier error-signal value.
+                if (cmbNAMURCurrent.SelectedIndex >= 0)
+                    Transmitter.namurErroSignal = (byte)cmbNAMURCurrent.SelectedIndex;
             }
             catch (Exception ex)
             {
@@ -999,10 +1000,20 @@ namespace THT202
         /// </summary>
         public Func_Return SaveAs_Configuration()
         {
-            // Clearing FileOpen forces SaveFunction to show the dialog. If the user cancels, the
-            // panel is left as not open, and allConfigsSaved then reports true.
+            // Clearing FileOpen forces SaveFunction to show the dialog. If the save does not
+            // complete, the earlier open state, path and name are restored.
+            bool wasOpen = this.FileOpen;
+            string oldPath = this.FilePath;
+            string oldName = this.FileName;
             this.FileOpen = false;
-            return this.SaveFunction();
+            Func_Return result = this.SaveFunction();
+            if (result != Func_Return.FILE_SAVED)
+            {
+                this.FileOpen = wasOpen;
+                this.FilePath = oldPath;
+                this.FileName = oldName;
+            }
+            return result;
         }
         /// <summary>
         /// Saves the current configuration to a new file
@@ -1077,10 +1088,9 @@ namespace THT202
                 {
                     return Func_Return.FILE_OPENED;
                 }
-                this.FilePath = ofd.FileName;
-                Func_Return openValue = Functions.Open_Configuration(ref Universal_Transmitter, this.FilePath, this.WorkingModel);
-                // On an unsupported model or a read error, the path has already been changed, but
-                // FileOpen, FileName and the fields stay as before.
+                Func_Return openValue = Functions.Open_Configuration(ref Universal_Transmitter, ofd.FileName, this.WorkingModel);
+                // On an unsupported model or a read error, the path, FileOpen, FileName and the
+                // fields stay as before.
                 if (openValue == Func_Return.MODEL_NOT_SUPPORTED)
                 {
                     MessageBox.Show(Functions.Get_Translation_Phrase("INVALID_CONFIG"), "", MessageBoxButton.OK, MessageBoxImage.Asterisk);
@@ -1093,6 +1103,7 @@ namespace THT202
                 }
                 // FileSaved is set only after Load_Sensor_Fields, because loading the fields
                 // raises ConfigChanged, which would otherwise mark the new file as modified.
+                this.FilePath = ofd.FileName;
                 this.FileOpen = true;
                 this.FileName = ofd.SafeFileName;
 
@@ -1118,8 +1129,7 @@ namespace THT202
             try
             {
 
-                this.FilePath = filePath;
-                Func_Return openValue = Functions.Open_Configuration(ref Universal_Transmitter, this.FilePath, this.WorkingModel);
+                Func_Return openValue = Functions.Open_Configuration(ref Universal_Transmitter, filePath, this.WorkingModel);
 
                 if (openValue == Func_Return.MODEL_NOT_SUPPORTED)
                 {
@@ -1133,6 +1143,7 @@ namespace THT202
                 }
                 // Same order as the dialog version: load the fields, then mark the file saved, so
                 // the change events from loading are overwritten.
+                this.FilePath = filePath;
                 this.FileOpen = true;
                 this.FileName = fileName;
                 Load_Sensor_Fields();
