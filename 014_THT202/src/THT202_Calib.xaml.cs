@@ -96,8 +96,8 @@ namespace THT202
 
         private void btn_PWM_Increment_Click(object sender, RoutedEventArgs e)
         {
-            // Repeats the increment while the check box stays checked. A communication error
-            // clears the box in PWM_Increment, which ends the loop.
+            // Repeats the increment while the check box stays checked. A communication error or
+            // a failed reply clears the box in PWM_Increment, which ends the loop.
             do
             {
                 PWM_Increment();
@@ -109,7 +109,17 @@ namespace THT202
                     background.ReportProgress(0);
                 }
 
+                // Lets pending input run, so the check box can be unchecked during the loop.
+                Process_Pending_Input();
+
             } while (chk_continuos.IsChecked == true);
+        }
+
+        private void Process_Pending_Input()
+        {
+            DispatcherFrame frame = new DispatcherFrame();
+            Dispatcher.BeginInvoke(DispatcherPriority.Background, new Action(() => frame.Continue = false));
+            Dispatcher.PushFrame(frame);
         }
 
         private void PWM_Increment()
@@ -141,6 +151,7 @@ namespace THT202
                 else
                 {
                     ListBoxItem item = new ListBoxItem();
+                    chk_continuos.IsChecked = false;
                     item.Content = Functions.Get_Translation_Phrase("CURRENT_NOT_INCREMENTED");
                     item.Foreground = new SolidColorBrush(Colors.Red);
                     lst_Messages.Items.Insert(0, item);
