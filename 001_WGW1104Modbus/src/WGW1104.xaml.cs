@@ -358,6 +358,7 @@ namespace WGW1104_Modbus
         {
             // A serial port must be selected here. The method runs before the timer starts and on
             // every tick.
+            if (cmbPortName.SelectedItem == null) return;
             string PortName = cmbPortName.SelectedItem.ToString();
             int BaudRate = Convert.ToInt32(cmbBaudRate.SelectedItem.ToString());
             Parity parity;
@@ -656,6 +657,7 @@ namespace WGW1104_Modbus
             imgWrite.Height = this.imgWriteHeight;
             imgWrite.Opacity = 1;
             ushort[] registers1 = new ushort[3];
+            if (cmbPortName.SelectedItem == null) return;
             string PortName = cmbPortName.SelectedItem.ToString();
             bool exception = false;
             int BaudRate = Convert.ToInt32(cmbBaudRate.SelectedItem.ToString());
