@@ -4390,11 +4390,11 @@ namespace TELLARIX
                     }
                     if (message_received.Length >= 2)
                     {
-                        // A second received byte of 0xFE ends the wait at once and closes the
-                        // port. The partial text still goes to Validate_Answer below.
+                        // A second received byte of 0xFE ends the wait after 100 ms, so the rest
+                        // of the frame can arrive. The text still goes to Validate_Answer below.
                         if (message_received[1] == 0xFE)
                         {
-                            Serial_Port.Close();
+                            System.Threading.Thread.Sleep(100);
                             error[0] = 0x00;
                             break;
                         }
@@ -5099,13 +5099,12 @@ namespace TELLARIX
 
         public Func_Return Send_Configuration_to_Device(Univ_Trans_001 Transmitter)
         {
-            Func_Return Return = Func_Return.NO_ERROR;
+            Func_Return Return = Func_Return.COMM_ERROR;
 
             try
             {
                 // GET_DEVICE_INFO is sent first, and the configuration is written only if the
-                // device answers. With no answer the method returns NO_ERROR without sending
-                // anything.
+                // device answers. With no answer nothing is sent and COMM_ERROR is returned.
                 command = Get_Command_Info(Command_Names.GET_DEVICE_INFO);
 
                 byte[] received_data = Send_Command_to_Device(command);
@@ -5434,12 +5433,11 @@ namespace TELLARIX
         }
 
         /// <summary>
-        /// Returns NO_ERROR also when the device does not answer. EXCEPTION is returned only when a
-        /// call throws.
+        /// Returns COMM_ERROR when the device does not answer, and EXCEPTION when a call throws.
         /// </summary>
         public Func_Return Load_default_settings()
         {
-            Func_Return Return = Func_Return.NO_ERROR;
+            Func_Return Return = Func_Return.COMM_ERROR;
             try
             {
                 command = Get_Command_Info(Command_Names.LOAD_DEFAULT);

@@ -3541,7 +3541,7 @@ namespace OBTEVAN
                     }
                     else if (message_received.Length >= 2 && message_received[1] == (char)0xFE)
                     {
-                        Serial_Port.Close();
+                        System.Threading.Thread.Sleep(100);
                         ret[0] = 0;
                         break;
                     }
@@ -4314,12 +4314,12 @@ namespace OBTEVAN
         }
 
         /// <summary>
-        /// Sends LOAD_DEFAULT. The result is NO_ERROR unless an exception occurs, whatever the
-        /// answer.
+        /// Sends LOAD_DEFAULT. The result is COMM_ERROR when the device does not answer, and
+        /// EXCEPTION when an exception occurs.
         /// </summary>
         public Func_Return Load_default_settings()
         {
-            Func_Return Ret = Func_Return.NO_ERROR;
+            Func_Return Ret = Func_Return.COMM_ERROR;
 
             try
             {
