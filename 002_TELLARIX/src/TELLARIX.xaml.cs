@@ -20,6 +20,7 @@ namespace TELLARIX
 
         
         bool FileOpen = false;
+        bool CompileFailed = false;
         string FilePath;
         public bool AdvancedOptions;
         string appPath;
@@ -730,6 +731,7 @@ namespace TELLARIX
         {
             try
             {
+                CompileFailed = false;
                 //get general transmitter info
                 Transmitter.Descriptor = txtBox_Trans_Descritpion_Univ.Text;
                 Transmitter.Refresh_Time = (UInt16)UpDown_TimeRefresh_Univ.Value;
@@ -812,6 +814,7 @@ namespace TELLARIX
             }
             catch (Exception e)
             {
+                CompileFailed = true;
                 MessageBox.Show(e.Message, "Compiling Transmitter info", MessageBoxButton.OK, MessageBoxImage.Warning);
             }
         }
@@ -964,6 +967,7 @@ namespace TELLARIX
             }
             catch (Exception e)
             {
+                CompileFailed = true;
                 MessageBox.Show(e.ToString(), "Loading Sensor config", MessageBoxButton.OK, MessageBoxImage.Warning);
             }
         }
@@ -996,7 +1000,8 @@ namespace TELLARIX
                 Keyboard.Focus(btn_Get_Temp_PT);
                 Compile_Trasmitter_Info(ref Universal_Transmitter);
 
-                ReturnValue = Functions.Send_Configuration_to_Device(Universal_Transmitter);
+                // A field that cannot be converted is shown and nothing is sent.
+                ReturnValue = CompileFailed ? Func_Return.EXCEPTION : Functions.Send_Configuration_to_Device(Universal_Transmitter);
             }
             SetControlActive();
             return ReturnValue;
@@ -1037,9 +1042,19 @@ namespace TELLARIX
         //Function for the Save as.. button
         public Func_Return SaveAs_Configuration()
         {
-            // Clearing FileOpen forces the save dialog even when a file is already open.
+            // Clearing FileOpen forces the save dialog even when a file is already open. If the
+            // save does not complete, the earlier open state, path and name are restored.
+            bool wasOpen = FileOpen;
+            string oldPath = FilePath;
+            string oldName = FileName;
             FileOpen = false;
             Func_Return result = SaveFunction();
+            if (result != Func_Return.FILE_SAVED)
+            {
+                FileOpen = wasOpen;
+                FilePath = oldPath;
+                FileName = oldName;
+            }
             return result;
 
         }
@@ -1111,8 +1126,7 @@ namespace TELLARIX
                 else
                 {
 
-                    this.FilePath = ofd.FileName;
-                    ret = Functions.Open_Configuration(ref Universal_Transmitter, FilePath, this.WorkingModel);
+                    ret = Functions.Open_Configuration(ref Universal_Transmitter, ofd.FileName, this.WorkingModel);
 
                     if (ret == Func_Return.MODEL_NOT_SUPPORTED)
                     {
@@ -1126,7 +1140,8 @@ namespace TELLARIX
                     }
 
                     // File state changes only after Open_Configuration succeeds. On failure the
-                    // previous file name and flags stay.
+                    // previous file path, name and flags stay.
+                    this.FilePath = ofd.FileName;
                     this.FileOpen = true;
                     this.FileName = ofd.SafeFileName;
                     // Universal_Transmitter was filled by Open_Configuration, so the fields are
@@ -1147,8 +1162,7 @@ namespace TELLARIX
             {
                 // This overload opens a given path without a dialog and without the
                 // unsaved-changes prompt.
-                this.FilePath = filePath;
-                Func_Return ret = Functions.Open_Configuration(ref Universal_Transmitter, FilePath, this.WorkingModel);
+                Func_Return ret = Functions.Open_Configuration(ref Universal_Transmitter, filePath, this.WorkingModel);
                 if (ret == Func_Return.MODEL_NOT_SUPPORTED)
                 {
                     MessageBox.Show(Functions.Get_Translation_Phrase("INVALID_CONFIG"), "", MessageBoxButton.OK, MessageBoxImage.Information);
@@ -1160,6 +1174,7 @@ namespace TELLARIX
                     return ret;
                 }
 
+                this.FilePath = filePath;
                 this.FileOpen = true;
                 this.FileName = fileName;
                 Load_Sensor_Fields();

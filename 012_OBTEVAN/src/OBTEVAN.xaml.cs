@@ -1064,9 +1064,20 @@ namespace OBTEVAN
 
         public Func_Return SaveAs_Configuration()
         {
-            // Clearing FileOpen forces the save dialog, even when a file is already open.
+            // Clearing FileOpen forces the save dialog, even when a file is already open. If the
+            // save does not complete, the earlier open state, path and name are restored.
+            bool wasOpen = FileOpen;
+            string oldPath = FilePath;
+            string oldName = FileName;
             FileOpen = false;
-            return SaveFunction();
+            Func_Return result = SaveFunction();
+            if (result != Func_Return.FILE_SAVED)
+            {
+                FileOpen = wasOpen;
+                FilePath = oldPath;
+                FileName = oldName;
+            }
+            return result;
         }
 
         private Func_Return SaveFunction()
@@ -1137,9 +1148,7 @@ namespace OBTEVAN
                 if (dlg.ShowDialog().Value == false)
                     return Func_Return.FILE_NOT_OPEN;
 
-                FilePath = dlg.FileName;
-
-                returnVal = Functions.Open_Configuration(ref TransmitterPT100, FilePath);
+                returnVal = Functions.Open_Configuration(ref TransmitterPT100, dlg.FileName);
 
                 // On failure, FileOpen and FileName keep their previous values, but
                 // TransmitterPT100 was passed by ref and may already be changed.
@@ -1156,6 +1165,7 @@ namespace OBTEVAN
 
                 // FileSaved is set after Load_Sensor_Fields. Filling the controls raises
                 // ConfigChanged, which would otherwise mark the freshly opened file dirty.
+                FilePath = dlg.FileName;
                 FileOpen = true;
 
                 FileName = dlg.SafeFileName;
@@ -1179,9 +1189,7 @@ namespace OBTEVAN
             {
                 Func_Return returnVal;
 
-                FilePath = filePath;
-
-                returnVal = Functions.Open_Configuration(ref TransmitterPT100, FilePath);
+                returnVal = Functions.Open_Configuration(ref TransmitterPT100, filePath);
 
                 if (returnVal == Func_Return.MODEL_NOT_SUPPORTED)
                 {
@@ -1194,6 +1202,7 @@ namespace OBTEVAN
                     return returnVal;
                 }
 
+                FilePath = filePath;
                 FileOpen = true;
 
                 FileName = fileName;
