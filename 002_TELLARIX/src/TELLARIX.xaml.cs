@@ -914,25 +914,25 @@ namespace TELLARIX
                 // mA becomes 200. Convert.ToByte throws above 255 or below 0, so the spinner
                 // limits must keep value times 10 inside 0 to 255.
                 aux = Convert.ToInt32((decimal)UpDown_Curr_Min_PT100.Value * 10);
-                Transmitter.Curr_Min = Convert.ToByte((int)aux);
+                Transmitter.Curr_Min = Convert.ToByte(aux);
                 aux = Convert.ToInt32((decimal)UpDown_Curr_Max_PT100.Value * 10);
-                Transmitter.Curr_Max = Convert.ToByte((int)aux);
+                Transmitter.Curr_Max = Convert.ToByte(aux);
                 aux = Convert.ToInt32((decimal)UpDown_CurrOffset_PT100.Value * 10);
                 // The offset is signed and goes through Convert.ToSByte, so value times 10 must
                 // stay within -128 to 127. For example, -0.5 mA is stored as -5.
-                Transmitter.Current_Offset = Convert.ToSByte((int)aux);
+                Transmitter.Current_Offset = Convert.ToSByte(aux);
 
 
                 //current limits
 
                 aux = Convert.ToInt32((decimal)UpDown_Down_Limit_PT100.Value * 10);
-                Transmitter.Curr_Out_Lower_Limit = Convert.ToByte((int)aux);
+                Transmitter.Curr_Out_Lower_Limit = Convert.ToByte(aux);
                 aux = Convert.ToInt32((decimal)UpDown_UP_Limit_PT100.Value * 10);
-                Transmitter.Curr_Out_Upper_Limit = Convert.ToByte((int)aux);
+                Transmitter.Curr_Out_Upper_Limit = Convert.ToByte(aux);
                 aux = Convert.ToInt32((decimal)UpDown_DownScale_Error_PT100.Value * 10);
-                Transmitter.Curr_Out_Lower_Error = Convert.ToByte((int)aux);
+                Transmitter.Curr_Out_Lower_Error = Convert.ToByte(aux);
                 aux = Convert.ToInt32((decimal)UpDown_UPScale_Error_PT100.Value * 10);
-                Transmitter.Curr_Out_Upper_Error = Convert.ToByte((int)aux);
+                Transmitter.Curr_Out_Upper_Error = Convert.ToByte(aux);
 
 
                 if (chkBox_Invert_Output_PT100.IsChecked == true)

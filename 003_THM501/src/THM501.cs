@@ -664,7 +664,7 @@ namespace THM501
             ushort[] registers = new ushort[Num_words_PerNode];
             string portName = "COM1";
             if (cmbPortName.SelectedItem != null)
-                portName = (String)cmbPortName.SelectedItem.ToString();					// serial port
+                portName = cmbPortName.SelectedItem.ToString();					// serial port
             bool error = false;													// a flag which turns into true when any modbus error is detected
             int baudRate = Convert.ToInt32(cmbBaudRate.SelectedItem.ToString()); 								// baud rate
             tmrModbus.Interval = (int)(updownRefreshTime.Value);	// the reference for the response-time and refresh-frequency calcultaions
@@ -1537,7 +1537,7 @@ namespace THM501
                     if (MessageBox.Show(Functions.Get_Translation_Phrase("LOAD_DEF_CONFIRM"), "", MessageBoxButton.OKCancel, MessageBoxImage.Question) == MessageBoxResult.OK)
                     {
                         #region WRITE PASSWORD
-                        string portName = (String)cmbPortName.SelectedItem.ToString();					// serial port
+                        string portName = cmbPortName.SelectedItem.ToString();					// serial port
                         int baudRate = Convert.ToInt32(cmbBaudRate.SelectedItem.ToString()); 								// baud rate
                         ushort[] registers = new ushort[1];
                         //****************FIRST PASSWORD****************
@@ -2046,7 +2046,7 @@ namespace THM501
             #region READ INFO
             string portName = "COM1";
             if (cmbPortName.SelectedItem != null)
-                portName = (String)cmbPortName.SelectedItem.ToString();					// serial port
+                portName = cmbPortName.SelectedItem.ToString();					// serial port
 
             int baudRate = 9600;
             if (cmbBaudRate.SelectedItem != null)

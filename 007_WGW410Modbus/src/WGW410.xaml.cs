@@ -563,7 +563,7 @@ namespace WGW410_Modbus
 
 
 
-                    ushort outputNumAttempts = (ushort) registers[OFFSET_NUM_TENTATIVAS];
+                    ushort outputNumAttempts = registers[OFFSET_NUM_TENTATIVAS];
                     
                     //write value in text block if index correspond
                     if (outputsCounter == upDownOutputIndex.Value.Value)
@@ -579,7 +579,7 @@ namespace WGW410_Modbus
 
 
                     //Ouput State
-                    ushort outputState = (ushort)registers[OFFSET_STATUS];
+                    ushort outputState = registers[OFFSET_STATUS];
                     
                     //write value in text block if index correspond
                     if (outputsCounter == upDownOutputIndex.Value.Value)
@@ -624,7 +624,7 @@ namespace WGW410_Modbus
 
 
                     //Ouput Current
-                    ushort outputCurrent = (ushort)registers[OFFSET_CURRENT];
+                    ushort outputCurrent = registers[OFFSET_CURRENT];
                    
                     //write value in text block if index correspond
                     if (outputsCounter == upDownOutputIndex.Value.Value)
