@@ -1,7 +1,7 @@
 #!/usr/bin/env python3
 """Stands in for a Modbus RTU slave (the WGW410/WGW1104 gateways, the THM501/THM601 transmitters)
 holding registers, for tests only; the master is stubs/Modbus (NModbus4's surface) as
-001_WGW1104Modbus, 003_THM501 and 007_WGW410Modbus drive it.
+WGW1104_Modbus, THM501 and WGW410_Modbus drive it.
 
 Frames: address function data CRC-16 (Modbus polynomial 0xA001, low byte first). Function 03
 reads and 16 writes holding registers; another function gets exception 01, a register outside

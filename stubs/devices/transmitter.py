@@ -1,10 +1,10 @@
 #!/usr/bin/env python3
 """Stands in for a wired temperature transmitter (THU1102, THP1217, TDU121x...) on its serial
 configuration port, for tests only. Written from the code that talks to it:
-002_TELLARIX/src/TELLARIX_Functions.cs, 012_OBTEVAN/src/OBTEVAN_Functions.cs (same frames and
-the same configuration layout) and 010_TransmitterConfig/src/Xml_DataBase.cs (GET_DEVICE_INFO),
-with the calibration frames of 014_THT202/src/THT202_Calib.xaml.cs and the four GET_TEMP values
-of 014_THT202/src/THT202_Functions.cs.
+TELLARIX/src/TELLARIX_Functions.cs, OBTEVAN/src/OBTEVAN_Functions.cs (same frames and
+the same configuration layout) and Transmitter_Config/src/Xml_DataBase.cs (GET_DEVICE_INFO),
+with the calibration frames of THT202/src/THT202_Calib.xaml.cs and the four GET_TEMP values
+of THT202/src/THT202_Functions.cs.
 
 Frames both ways: 3A cmd len payload chk, chk = 8-bit sum of every byte before it. A frame with
 a bad checksum or an unknown command gets the refusal 3A FE 00 38.

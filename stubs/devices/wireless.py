@@ -1,7 +1,7 @@
 #!/usr/bin/env python3
 """Stands in for a wireless serial radio (WIRELESS_SERIAL 868/915 MHz, and the base of the PLUS
 family) on its configuration port, for tests only. Written from the code that talks to it:
-009_WIRELESSSERIAL/src/WIRELESS_SERIAL_Functions.cs and 013_PLUS/src/PLUS_Functions*.cs.
+WIRELESS_SERIAL/src/WIRELESS_SERIAL_Functions.cs and PLUS/src/PLUS_Functions*.cs.
 
 Frames: 3A cmd payload chk16, chk16 = 16-bit sum of every byte before it. The program sends it
 either way round (WIRELESS_SERIAL's CalculateCHK low byte first, PLUS's and the preset frames
