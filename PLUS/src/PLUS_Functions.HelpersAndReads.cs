@@ -1397,8 +1397,8 @@ namespace PLUS
                 data[0] = command.Command_bytes[0];
                 data[1] = command.Command_bytes[1];
                 data[2] = (Byte)analogInputNumber;
-                // Only the low byte of the time reaches the frame, and data[4] stays zero. 300
-                // seconds is sent as 0x2C.
+                // The frame holds the time in one byte, data[3]; CalculateCHK puts the checksum in
+                // data[4] and data[5]. 300 seconds is sent as 0x2C.
                 time = (UInt16)timeInSeconds;
                 data[3] = (Byte)time;
                 CalculateCHK(ref data);
