@@ -1150,7 +1150,7 @@ namespace OBTEVAN
 
                 returnVal = Functions.Open_Configuration(ref TransmitterPT100, dlg.FileName);
 
-                // On failure, FileOpen and FileName keep their previous values, but
+                // On failure, FilePath, FileOpen and FileName keep their previous values, but
                 // TransmitterPT100 was passed by ref and may already be changed.
                 if (returnVal == Func_Return.MODEL_NOT_SUPPORTED)
                 {
