@@ -683,10 +683,10 @@ namespace OBTEVAN
                 UpDown_TimeRefresh_Univ.Value = TransmitterPT100.Refresh_Time;
                 UpDown_Temp_Max_PT100.Value = TransmitterPT100.Temp_Max;
                 UpDown_Temp_Min_PT100.Value = TransmitterPT100.Temp_Min;
-                // The device and file hold currents in tenths of a mA. Integer division drops the
-                // fraction, so a stored 205 shows as 20 on the integer up/down.
-                UpDown_Curr_Max_PT100.Value = TransmitterPT100.Curr_Max / 10;
-                UpDown_Curr_Min_PT100.Value = TransmitterPT100.Curr_Min / 10;
+                // The device and file hold currents in tenths of a mA, so a stored 205 shows as
+                // 20.5.
+                UpDown_Curr_Max_PT100.Value = TransmitterPT100.Curr_Max / 10m;
+                UpDown_Curr_Min_PT100.Value = TransmitterPT100.Curr_Min / 10m;
                 // The offset is held in tenths of a mA. For example, a stored -15 is shown as
                 // -1.5.
                 double aux = TransmitterPT100.Current_Offset;

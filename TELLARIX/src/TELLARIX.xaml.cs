@@ -681,8 +681,8 @@ namespace TELLARIX
                 UpDown_Temp_Min_PT100.Value = Linear ? Convert.ToInt32(Universal_Transmitter.Linear.Minimum) : Universal_Transmitter.Temp_Min;
                 // The device keeps currents in tenths of a milliampere, so they are divided by 10
                 // here. The inverse is the times-10 scaling in Load_Sensor_Config.
-                UpDown_Curr_Max_PT100.Value = Universal_Transmitter.Curr_Max / 10;
-                UpDown_Curr_Min_PT100.Value = Universal_Transmitter.Curr_Min / 10;
+                UpDown_Curr_Max_PT100.Value = Universal_Transmitter.Curr_Max / 10m;
+                UpDown_Curr_Min_PT100.Value = Universal_Transmitter.Curr_Min / 10m;
                 // The offset is stored in tenths of a milliampere. A stored value of -5 gives aux
                 // = -0.5, which is shown as -0.5 mA.
                 double aux = Universal_Transmitter.Current_Offset;
