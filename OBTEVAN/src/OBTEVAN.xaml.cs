@@ -1100,9 +1100,10 @@ namespace OBTEVAN
 
                 }
                 Compile_Trasmitter_Info(ref TransmitterPT100);
-                // Only an EXCEPTION result counts as a failure. Any other return marks the file as
-                // saved.
-                if (Functions.Save_Configuration(TransmitterPT100, FilePath) == Func_Return.EXCEPTION)
+                // A field that cannot be converted saves nothing, as it sends nothing. Otherwise
+                // only an EXCEPTION result counts as a failure, and any other return marks the
+                // file as saved.
+                if (CompileFailed || Functions.Save_Configuration(TransmitterPT100, FilePath) == Func_Return.EXCEPTION)
                 {
                     return Func_Return.FILE_NOT_SAVED;
                 }

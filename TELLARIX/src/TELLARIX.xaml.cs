@@ -1085,9 +1085,10 @@ namespace TELLARIX
                 Compile_Trasmitter_Info(ref Universal_Transmitter);
 
 
-                // Only an EXCEPTION result from Save_Configuration counts as a failure. Any other
-                // result marks the file saved.
-                if (Functions.Save_Configuration(Universal_Transmitter, FilePath, WorkingModel) == Func_Return.EXCEPTION)
+                // A field that cannot be converted saves nothing, as it sends nothing. Otherwise
+                // only an EXCEPTION result from Save_Configuration counts as a failure, and any
+                // other result marks the file saved.
+                if (CompileFailed || Functions.Save_Configuration(Universal_Transmitter, FilePath, WorkingModel) == Func_Return.EXCEPTION)
                     return Func_Return.FILE_NOT_SAVED;
 
                 // After a successful save the file is open and clean, and the title loses its
