@@ -1552,7 +1552,8 @@ namespace Transmitter_Config
         }
         private void Main_Window_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            // Only these four controls are checked for unsaved changes before the window closes.
+            // Every page that keeps a configuration file is checked for unsaved changes before the
+            // window closes.
             String fileName = null;
             #region THP1217
             //If there are pending configs to be saved, prompt user
@@ -1623,6 +1624,26 @@ namespace Transmitter_Config
                     return;
                 }
             }
+            #endregion
+            #region Other pages
+            // The other pages are asked the same way, and a Cancel leaves the rest unchecked.
+            bool CloseCancelled(bool saved, String name, Action save)
+            {
+                if (saved) return false;
+                MessageBoxResult msgResult = FileOpenOrUnsaved(name);
+                if (msgResult == MessageBoxResult.Yes)
+                    save();
+                return msgResult == MessageBoxResult.Cancel;
+            }
+            e.Cancel = CloseCancelled(THT1216TransmitterConf.allConfigsSaved(), THT1216TransmitterConf.GetFileName(), () => THT1216TransmitterConf.Save_Configuration())
+                || CloseCancelled(THP101TransmitterConf.allConfigsSaved(), THP101TransmitterConf.GetFileName(), () => THP101TransmitterConf.Save_Configuration())
+                || CloseCancelled(THT201TransmitterConf.allConfigsSaved(), THT201TransmitterConf.GetFileName(), () => THT201TransmitterConf.Save_Configuration())
+                || CloseCancelled(THM501TransmitterConf.allConfigsSaved(), THM501TransmitterConf.GetFileName(), () => THM501TransmitterConf.Save_Configuration())
+                || CloseCancelled(THM601TransmitterConf.allConfigsSaved(), THM601TransmitterConf.GetFileName(), () => THM601TransmitterConf.Save_Configuration())
+                || CloseCancelled(THU301TransmitterConf.allConfigsSaved(), THU301TransmitterConf.GetFileName(), () => THU301TransmitterConf.Save_Configuration())
+                || CloseCancelled(THT202TransmitterConf.allConfigsSaved(), THT202TransmitterConf.GetFileName(), () => THT202TransmitterConf.Save_Configuration())
+                || CloseCancelled(THP102TransmitterConf.allConfigsSaved(), THP102TransmitterConf.GetFileName(), () => THP102TransmitterConf.Save_Configuration())
+                || CloseCancelled(TDU301TransmitterConf.allConfigsSaved(), TDU301TransmitterConf.GetFileName(), () => TDU301TransmitterConf.Save_Configuration());
             #endregion
         }
         #region FileOpenOrUnsaved
