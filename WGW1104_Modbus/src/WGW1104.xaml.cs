@@ -328,6 +328,8 @@ namespace WGW1104_Modbus
                 // interval.
                 if (!bConnectionActive)
                 {
+                    // With no serial port there is nothing to connect to, and the link stays off.
+                    if (cmbPortName.SelectedItem == null) return;
                     readModBusRegisters();
                     
                     // Stop before setting the interval so the first timed read comes one full
@@ -1057,23 +1059,24 @@ namespace WGW1104_Modbus
             imgRssi1.Visibility = imgRssi2.Visibility = imgRssi3.Visibility =
             imgRssi4.Visibility = Visibility.Hidden;
 
-            // The raw ranges give these bars: 130 and above shows four, 100..129 shows three,
-            // 71..99 shows two, and 70 or below shows one.
+            // The raw value is twice the magnitude in dBm, so a larger value is a weaker signal:
+            // 130 and above shows one bar, 100..129 shows two, 71..99 shows three, and 70 or
+            // below shows four.
             if (rssiValue >= 130)
             {
-                imgRssi4.Visibility = Visibility.Visible;
+                imgRssi1.Visibility = Visibility.Visible;
             }
             else if ((rssiValue >= 100) && (rssiValue < 130))
             {
-                imgRssi3.Visibility = Visibility.Visible;
+                imgRssi2.Visibility = Visibility.Visible;
             }
             else if((rssiValue > 70) && (rssiValue < 100))
             {
-                imgRssi2.Visibility = Visibility.Visible;
+                imgRssi3.Visibility = Visibility.Visible;
             }
             else if(rssiValue<=70)
             {
-                imgRssi1.Visibility = Visibility.Visible;
+                imgRssi4.Visibility = Visibility.Visible;
             }
         }
         

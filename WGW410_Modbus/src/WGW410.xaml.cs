@@ -1020,7 +1020,9 @@ namespace WGW410_Modbus
                   
                         // The first poll runs before the timers start, so errors in the settings
                         // show up at once. A failed output read inside it calls StopCommunication,
-                        // but the lines below still mark the link as active.
+                        // but the lines below still mark the link as active. With no serial port
+                        // there is nothing to connect to, and the link stays off.
+                        if (cmbPortName.SelectedItem == null) return;
                         readModBusRegisters();
                         tmrModbus.Stop();
                         tmrModbus.Interval = refreshTimeModbus;
@@ -1798,17 +1800,18 @@ namespace WGW410_Modbus
 
         }
         /// <summary>
-        /// Chooses the signal-strength image from the raw word: 130 and above shows four bars, 100
-        /// to 129 three, 71 to 99 two, 70 and below one. For example, 120 shows three bars.
+        /// Chooses the signal-strength image from the raw word, twice the magnitude in dBm: 130 and
+        /// above shows one bar, 100 to 129 two, 71 to 99 three, 70 and below four. For example,
+        /// 120 (-60 dBm) shows two bars.
         /// </summary>
         private void SetRssiImage(UInt16 rssiValue)
         {
            
             imgRssi1.Visibility = imgRssi2.Visibility = imgRssi3.Visibility = imgRssi4.Visibility = System.Windows.Visibility.Hidden;
-            if (rssiValue >= 130) { imgRssi4.Visibility = System.Windows.Visibility.Visible; }
-            else if (rssiValue >= 100 && rssiValue < 130) { imgRssi3.Visibility = System.Windows.Visibility.Visible; }
-            else if (rssiValue > 70 && rssiValue < 100) { imgRssi2.Visibility = System.Windows.Visibility.Visible; }
-            else if (rssiValue <= 70) { imgRssi1.Visibility = System.Windows.Visibility.Visible; }
+            if (rssiValue >= 130) { imgRssi1.Visibility = System.Windows.Visibility.Visible; }
+            else if (rssiValue >= 100 && rssiValue < 130) { imgRssi2.Visibility = System.Windows.Visibility.Visible; }
+            else if (rssiValue > 70 && rssiValue < 100) { imgRssi3.Visibility = System.Windows.Visibility.Visible; }
+            else if (rssiValue <= 70) { imgRssi4.Visibility = System.Windows.Visibility.Visible; }
 
         }
 
